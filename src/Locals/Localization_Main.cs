@@ -1,0 +1,15 @@
+using System.Collections.Generic;
+
+namespace Locals
+{
+	/// <summary>
+	/// Base for every language table. LocalizationCore indexes one instance per language, and
+	/// GCore_Localization regenerates this file from the spreadsheet header.
+	/// </summary>
+	public abstract class Localization_Main
+	{
+
+		// Main dictionary, contaugh key (string), and translation (value)
+		public abstract Dictionary<string,string> D {get;}
+	}
+}
