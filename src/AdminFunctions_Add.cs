@@ -19,7 +19,7 @@ public class AdminFunctions_Add : MonoBehaviour
 		// PrepareReward's fourth argument is experience; the others stay 0. int.Parse throws on
 		// empty or non-numeric input.
 		Memory.SMem_Player.PrepareReward(0, 0, 0, int.Parse(inputExp.value), 0, 0, 0, 0);
-		SMem_Player.InitReward();
+		SMem_Player.InitReward(true);
 	}
 
 	public void AddGold()
@@ -27,7 +27,7 @@ public class AdminFunctions_Add : MonoBehaviour
 		GCore_Audio.PlayFx(GCore_Audio.inst.fxClick);
 
 		Memory.SMem_Player.PrepareReward(int.Parse(inputGold.value), 0, 0, 0, 0, 0, 0, 0);
-		SMem_Player.InitReward();
+		SMem_Player.InitReward(true);
 	}
 
 	public void AddGems()
@@ -35,7 +35,7 @@ public class AdminFunctions_Add : MonoBehaviour
 		GCore_Audio.PlayFx(GCore_Audio.inst.fxClick);
 		
 		Memory.SMem_Player.PrepareReward(0, int.Parse(inputGems.value), 0, 0, 0, 0, 0, 0);
-		SMem_Player.InitReward();
+		SMem_Player.InitReward(true);
 	}
 
 	public void AddValor()
@@ -43,7 +43,7 @@ public class AdminFunctions_Add : MonoBehaviour
 		GCore_Audio.PlayFx(GCore_Audio.inst.fxClick);
 		
 		Memory.SMem_Player.PrepareReward(0, 0, int.Parse(inputValor.value), 0, 0, 0, 0, 0);
-		SMem_Player.InitReward();
+		SMem_Player.InitReward(true);
 	}
 
 	public void AddOrbs()

@@ -40,10 +40,10 @@ public class GameCore : MonoBehaviour {
 			return playerIdvalue;
 		}
 		set {
+			playerIdvalue = value ?? "";
 			if (value == null) PlayerPrefs.DeleteKey ("PLID");
 			else {
 				PlayerPrefs.SetString ("PLID", value);
-				playerIdvalue = value;
 				SCore_BBox.GenerateKey(value);
 			}
 		}

@@ -31,6 +31,7 @@ public class UIMainMenu_CardsDeck : MonoBehaviour
 	/// Zero shows the deck or storage; 1 to 4 picks a collection-book rarity tier.
 	/// </summary>
 	public static int enciclopedia;
+	public enum DeckType { Cards }
 	public static bool isChooseCard = false;
 #endregion
 

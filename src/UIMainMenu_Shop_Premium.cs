@@ -1,6 +1,7 @@
 using UnityEngine;
 using Core;
 using Core.Global;
+using Consts = Core.Consts;
 
 /// <summary>
 /// Premium-time shop; UpdateValues refreshes the status and pack availability once a second while
@@ -22,10 +23,10 @@ public class UIMainMenu_Shop_Premium : MonoBehaviour
 	public UILabel lblPrem;
 	public GameObject objShine;
 	public UI2DSprite objCrown;
-	public FENNOVO.FENNOVO_Button btnBosster_1;
-	public FENNOVO.FENNOVO_Button btnBosster_2;
-	public FENNOVO.FENNOVO_Button btnBosster_3;
-	public FENNOVO.FENNOVO_Button btnNull;
+	public FENNOVO_Button btnBosster_1;
+	public FENNOVO_Button btnBosster_2;
+	public FENNOVO_Button btnBosster_3;
+	public FENNOVO_Button btnNull;
 	bool isAwaked = false;
 	
 	public static void Init(bool isForward)

@@ -15,8 +15,8 @@ public class UIMainMenu_Shop_Resourses : MonoBehaviour
 		}
 	}
 	
-	public FENNOVO.FENNOVO_Button btnRes_Gems;
-	public FENNOVO.FENNOVO_Button btnRes_Orbs;
+	public FENNOVO_Button btnRes_Gems;
+	public FENNOVO_Button btnRes_Orbs;
 	public UILabel labelHeader;
 	public UILabel labelFooter;
 	bool isAwaked = false;

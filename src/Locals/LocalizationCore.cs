@@ -523,13 +523,4 @@ namespace Locals
 	#endregion
 	#endregion
 
-	/// <summary>
-	/// Each language supplies a dictionary from key to translated text. GetValue expects the keys
-	/// listed in LocalizationCore to be present.
-	/// </summary>
-	public abstract class Localization_Main
-	{
-		public abstract Dictionary<string,string> D{get;}
-	}
-
 }

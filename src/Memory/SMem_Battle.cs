@@ -3,9 +3,6 @@ using System.Collections.Generic;
 using Core.Global;
 using Core.Consts;
 using Core;
-using Stores;
-using Store.Commerce;
-using Stores.DefaultStore;
 
 using UI;
 using UI.Battle;
@@ -754,7 +751,7 @@ namespace Memory
 							GCore_Effects.InitEffect(GCore_Effects.dEffects[GCore_Effects.effectType.Paralized], UIBattle.inst.GetCardAtPos(fieldTo, !isPlayer).gameObject, 555);
 							GetPlayer(!isPlayer).field.cards[fieldTo].isParalized = true;
 							
-							if (!isPlayer){
+							if (isPlayer){
 								SMem_Quests.IncrementQuest(3, 1);
 							}
 							
@@ -771,7 +768,7 @@ namespace Memory
 							GCore_Effects.InitEffect(GCore_Effects.dEffects[GCore_Effects.effectType.EffectShutUp], UIBattle.inst.GetCardAtPos(fieldTo, !isPlayer).gameObject, 555);
 							GetPlayer(!isPlayer).field.cards[fieldTo].isShutuping = true;
 							
-							if (!isPlayer){
+							if (isPlayer){
 								SMem_Quests.IncrementQuest(3, 1);
 							}
 							
@@ -785,7 +782,7 @@ namespace Memory
 					
 					GetPlayer(!isPlayer).field.cards[fieldTo].isFired = true;
 					
-					if (!isPlayer){
+					if (isPlayer){
 						SMem_Quests.IncrementQuest(3, 1);
 					}
 					
@@ -839,7 +836,7 @@ namespace Memory
 					for (int i = 0; i < 4; i++){
 						if (GetPlayer(!isPlayer).field.cards[i].id >= 0){
 							
-							if (!isPlayer){
+							if (isPlayer){
 								SMem_Quests.IncrementQuest(3, 1);
 							}
 							

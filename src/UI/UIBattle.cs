@@ -495,7 +495,7 @@ namespace UI {
 				// only win, not force
 				SMem_Quests.IncrementQuest (2, 1);
 			}
-			Memory.SMem_Player.InitReward (isWin);
+			Memory.SMem_Player.InitReward (isWin, true);
 		}
 
 		private void PrepareWinLoseAnimation () {

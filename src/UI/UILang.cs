@@ -163,22 +163,22 @@ namespace UI
 			else if (curLang == 5) 
 			{
 				LocalizationCore.currentLang = LocalizationCore.langs.italian;
-				InitLang (btn_FR);
+				InitLang (btn_IT);
 			} 
 			else if (curLang == 6) 
 			{
 				LocalizationCore.currentLang = LocalizationCore.langs.spanish;
-				InitLang (btn_FR);
+				InitLang (btn_SP);
 			} 
 			else if (curLang == 7) 
 			{
 				LocalizationCore.currentLang = LocalizationCore.langs.japan;
-				InitLang (btn_FR);
+				InitLang (btn_JP);
 			} 
 			else if (curLang == 8) 
 			{
 				LocalizationCore.currentLang = LocalizationCore.langs.china;
-				InitLang (btn_FR);
+				InitLang (btn_CH);
 			} 
 
 			PlayerPrefs.SetInt (strSave, curLang);

@@ -91,13 +91,13 @@ namespace UI
 		}
 		public void SwitchToCardsMenu_Repo(bool isForward)
 		{
-			UIMainMenu_CardsDeck.enciclopedia = UIMainMenu_CardsDeck.DeckType.Cards;
+			UIMainMenu_CardsDeck.enciclopedia = (int)UIMainMenu_CardsDeck.DeckType.Cards;
 			UIMainMenu_CardsDeck.isDeck = false;
 			switcher.SwitchScene(inst.panelCardsDeck.GetComponent<UIPanel>(), isForward);
 		}
 		public void SwitchToCardsMenu_Enciclopedi(bool isForward)
 		{
-			UIMainMenu_CardsDeck.enciclopedia = UIMainMenu_CardsDeck.DeckType.Cards;
+			UIMainMenu_CardsDeck.enciclopedia = (int)UIMainMenu_CardsDeck.DeckType.Cards;
 			UIMainMenu_CardsDeck.isDeck = false;
 			switcher.SwitchScene(inst.panelEnciclopedi.GetComponent<UIPanel>(), isForward);
 		}
@@ -107,7 +107,7 @@ namespace UI
 		}
 		public void SwitchToCardsMenu_DeckEnciclopedia(bool isForward, int type)
 		{
-			UIMainMenu_CardsDeck.enciclopedia = (UIMainMenu_CardsDeck.DeckType)type;
+			UIMainMenu_CardsDeck.enciclopedia = (int)(UIMainMenu_CardsDeck.DeckType)type;
 			switcher.SwitchScene(inst.panelCardsDeck.GetComponent<UIPanel>(), isForward);
 		}
 	}

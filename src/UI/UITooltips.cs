@@ -198,7 +198,7 @@ namespace UI
             inst.enableDialog.onActive();
             StartDialog(1);
 
-            VectorInt2 card = Memory.SMem_Player.GetCard(cardNumReforgeValue);
+            VectorInt2 card = Memory.SMem_Player.GetCard(cardNumReforgeValue, false);
 
             string strTmp = Core.Consts.SConst_Cards.cardsList[card.x].cardName;
             // A positive y is shown in parentheses after the card name.
@@ -210,7 +210,7 @@ namespace UI
             AddTextDialog(FENNOVO_Localization.GetText("Disassemble_the_card") + "\n" +
                             strTmp + "\n\n" + FENNOVO_Localization.GetText("You_will_receive") + ":");
 
-            VectorInt2 v2 = Core.Consts.SConst_Main.resForReforge(Memory.SMem_Player.GetCard(cardNumReforgeValue));
+            VectorInt2 v2 = Core.Consts.SConst_Main.resForReforge(Memory.SMem_Player.GetCard(cardNumReforgeValue, false));
 
             AddResDialog(v2.x, Core.Global.SpriteCollection.inst.sprRewardGems);
             AddResDialog(v2.y, Core.Global.SpriteCollection.inst.sprRewardOrbs);

@@ -177,7 +177,7 @@ namespace Core.Global
         /// Ignored when the requested clip is already the current track, so calling it repeatedly
         /// does not restart the music.
         /// </summary>
-        public static void PlayBg(AudioClip c, float v)
+        public static void PlayBg(AudioClip c, float v = 1)
         {
             if ((currentBg == null)||(currentBg.clip != c))
             {

@@ -7,7 +7,6 @@ using Core;
 
 using Memory;
 
-using Other;
 
 namespace UI.Battle {
 	/// <summary>

@@ -1,9 +1,7 @@
 using UnityEngine;
 using System.Collections.Generic;
 using Core;
-using Core.Serializable;
 using Core.Consts;
-using Core.Consts.Local;
 
 namespace UI.Battle
 {

@@ -1,0 +1,126 @@
+// Stand-in for UnityEngine's engine services: Time, Input, KeyCode, Debug, Application, Screen, SystemInfo,
+// Resources and the Android bridge, reporting a plain desktop driven by EngineHost.
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+
+namespace UnityEngine
+{
+	public static class Time
+	{
+		static readonly Stopwatch watch = Stopwatch.StartNew();
+
+		/// <summary>The host's fixed frame step.</summary>
+		public static float deltaTime { get { return EngineHost.frameStep; } }
+		/// <summary>Game time: the sum of the frame steps so far.</summary>
+		public static float time { get { return (float)EngineHost.clock; } }
+		public static float realtimeSinceStartup { get { return (float)watch.Elapsed.TotalSeconds; } }
+	}
+
+	public static class Input
+	{
+		/// <summary>True only during the frame after EngineHost.PressKey(key).</summary>
+		public static bool GetKeyDown(KeyCode key) { return EngineHost.keysDown.Contains(key); }
+	}
+
+	public enum KeyCode
+	{
+		None = 0, Backspace = 8, Tab = 9, Return = 13, Escape = 27, Space = 32,
+		Alpha0 = 48, Alpha1, Alpha2, Alpha3, Alpha4, Alpha5, Alpha6, Alpha7, Alpha8, Alpha9,
+		A = 97, B, C, D, E, F, G, H, I, J, K, L, M, N, O, P, Q, R, S, T, U, V, W, X, Y, Z,
+		Delete = 127,
+		F1 = 282, F2, F3, F4, F5, F6, F7, F8, F9, F10, F11, F12,
+	}
+
+	public static class Debug
+	{
+		public static bool isDebugBuild { get { return true; } }
+		public static void Log(object message) { if (EngineHost.logToConsole) Console.WriteLine(message); }
+		public static void LogWarning(object message) { if (EngineHost.logToConsole) Console.WriteLine("Warning: " + message); }
+		public static void LogError(object message) { if (EngineHost.logToConsole) Console.WriteLine("Error: " + message); }
+	}
+
+	public enum RuntimePlatform { OSXEditor = 0, OSXPlayer = 1, WindowsPlayer = 2, WindowsEditor = 7, IPhonePlayer = 8, Android = 11, LinuxPlayer = 13, LinuxEditor = 16 }
+
+	public enum SystemLanguage
+	{
+		Belarusian = 3, Bulgarian = 4, Chinese = 6, English = 10, French = 14, German = 15, Italian = 21, Japanese = 22,
+		Russian = 30, Spanish = 34, Ukrainian = 38, Unknown = 42
+	}
+
+	public enum NetworkReachability { NotReachable, ReachableViaCarrierDataNetwork, ReachableViaLocalAreaNetwork }
+
+	public static class Application
+	{
+		public static RuntimePlatform platform { get { return RuntimePlatform.LinuxPlayer; } }
+		public static SystemLanguage systemLanguage { get { return EngineHost.systemLanguage; } }
+		public static NetworkReachability internetReachability { get { return EngineHost.reachability; } }
+
+		/// <summary>Sets EngineHost.quitRequested and writes the prefs; the host decides when to stop.</summary>
+		public static void Quit()
+		{
+			EngineHost.quitRequested = true;
+			PlayerPrefs.Save();
+		}
+	}
+
+	public static class Screen
+	{
+		public static int width { get { return 1280; } }
+		public static int height { get { return 720; } }
+		public static int sleepTimeout { get; set; }
+	}
+
+	public static class SleepTimeout
+	{
+		public const int NeverSleep = -1;
+	}
+
+	public static class SystemInfo
+	{
+		public static string deviceModel { get { return "Desktop"; } }
+	}
+
+	public static class Resources
+	{
+		/// <summary>A blank placeholder asset named after the path (a Sprite has a blank Texture2D); null for non-asset types.</summary>
+		public static T Load<T>(string path) where T : Object
+		{
+			if (typeof(Component).IsAssignableFrom(typeof(T)) || typeof(T) == typeof(GameObject) || typeof(T).IsAbstract) return null;
+			T asset = (T)Activator.CreateInstance(typeof(T), true);
+			asset.name = path.Substring(path.LastIndexOf('/') + 1);
+			return asset;
+		}
+
+		public static AsyncOperation UnloadUnusedAssets() { return new AsyncOperation(); }
+
+		/// <summary>Every live GameObject or component of type T, inactive ones included.</summary>
+		public static T[] FindObjectsOfTypeAll<T>() where T : Object
+		{
+			List<T> list = new List<T>();
+			foreach (GameObject go in EngineHost.allObjects)
+			{
+				if (go is T g) list.Add(g);
+				foreach (Component c in go.components)
+					if (c is T t) list.Add(t);
+			}
+			return list.ToArray();
+		}
+	}
+
+	public class AndroidJavaObject
+	{
+		public AndroidJavaObject(string className, params object[] args) { }
+
+		/// <summary>No Java here: a string result is empty (no referral), anything else the default.</summary>
+		public ReturnType CallStatic<ReturnType>(string methodName, params object[] args)
+		{
+			return typeof(ReturnType) == typeof(string) ? (ReturnType)(object)"" : default(ReturnType);
+		}
+	}
+
+	public class AndroidJavaClass : AndroidJavaObject
+	{
+		public AndroidJavaClass(string className) : base(className) { }
+	}
+}
