@@ -42,6 +42,9 @@ public static class Scene
 		for (int i = 0; i < names.Length; i += 2)
 			scenes.FindChild("Lang/btn_" + names[i] + "/Loc").GetComponent<UILabel>().text = names[i + 1];
 
+		// The admin panel starts closed.
+		scenes.FindChild("MainMenu/panelMain/AdminPanel/AdminAnchor").gameObject.SetActive(false);
+
 		GameCore core = root.AddComponent<GameCore>();
 		core.trSceneAnchor = scenes;
 		core.sceneSwitcher = scenes.gameObject.AddComponent<Tools.FENNOVO_SceneSwitcher>();

@@ -10,17 +10,30 @@ namespace Game.Tests
 	/// <summary>Starts the game as the start program does (Scene.Load, frames, typed commands) on fresh prefs.</summary>
 	public static class Play
 	{
-		public static void Start(Action prefs = null)
+		public static void Start(Action prefs = null, string prefsPath = null)
 		{
 			EngineHost.Reset();
 			EngineHost.logToConsole = false;
-			EngineHost.prefsPath = null;
+			EngineHost.prefsPath = prefsPath;
 			EngineHost.systemLanguage = SystemLanguage.Unknown;
 			EngineHost.reachability = NetworkReachability.ReachableViaLocalAreaNetwork;
+			GameCore.playerId = null;
+			EngineHost.ReloadPrefs();
 			PlayerPrefs.DeleteAll();
+			FENNOVO_Button.isHalpIndicator = false;
+			FENNOVO_Button.poolIndicator = null;
 			prefs?.Invoke();
 			Scene.Load();
 			EngineHost.Run(1f);
+		}
+
+		/// <summary>Prefs of a registered English player with the start deck, as NetLogin leaves them; halp 10 skips the guidance.</summary>
+		public static void Player()
+		{
+			PlayerPrefs.SetInt("LangValue", 2);
+			GameCore.playerId = "bob1";
+			Memory.SMem_Player.InitNewPlayer("bob", 0);
+			Memory.SMem_Player.halp = 10;
 		}
 
 		public static void Do(params string[] commands)
@@ -34,6 +47,12 @@ namespace Game.Tests
 			foreach (string l in Scene.Labels(path))
 				if (l.StartsWith(path + ": ")) return l.Substring(path.Length + 2);
 			return null;
+		}
+
+		/// <summary>Whether a shown label under that path holds the text.</summary>
+		public static bool Shows(string under, string text)
+		{
+			return Scene.Labels(under).Exists(l => l.EndsWith(": " + text));
 		}
 
 		public static bool Active(string path)

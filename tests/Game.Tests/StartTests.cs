@@ -1,0 +1,49 @@
+using Xunit;
+
+namespace Game.Tests
+{
+	public class StartTests
+	{
+		const string scenes = "UI Root/Camera/Scenes/";
+
+		[Fact]
+		public void NoLanguageOpensPicker()
+		{
+			Play.Start();
+			Assert.True(Play.Active(scenes + "Lang"));
+			Assert.Equal("Choose language\\n<English>", Play.Label(scenes + "Lang/title"));
+			Assert.False(Play.Active(scenes + "Lang/objFooter"));
+		}
+
+		[Fact]
+		public void LanguageWithoutPlayerOpensLogin()
+		{
+			Play.Start(() => UnityEngine.PlayerPrefs.SetInt("LangValue", 2));
+			Assert.True(Play.Active(scenes + "Login/pnlStart"));
+			Assert.False(Play.Active(scenes + "Lang"));
+			Assert.False(Play.Active(scenes + "MainMenu"));
+		}
+
+		[Fact]
+		public void PlayerOpensMainMenu()
+		{
+			Play.Start(Play.Player);
+			Assert.True(Play.Active(scenes + "MainMenu/panelMain"));
+			Assert.False(Play.Active(scenes + "Login"));
+		}
+
+		[Fact]
+		public void PickerChoiceAndReopenFromSettings()
+		{
+			Play.Start();
+			Play.Do("click " + scenes + "Lang/btn_JP");
+			Assert.Equal("言語を選択する\\n<日本語>", Play.Label(scenes + "Lang/title"));
+			Assert.Equal(7, UnityEngine.PlayerPrefs.GetInt("LangValue"));
+			Assert.True(Play.Active(scenes + "Lang/objFooter"));
+
+			Play.Start(() => { Play.Player(); UnityEngine.PlayerPrefs.SetInt("LangValue", 5); });
+			Play.Do("key Escape", "wait 1", "click " + scenes + "MainMenu/panelSettings/btnLang", "wait 1");
+			Assert.Equal("Scegli la lingua\\n<Italiano>", Play.Label(scenes + "Lang/title"));
+		}
+	}
+}
