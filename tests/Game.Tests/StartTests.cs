@@ -27,9 +27,16 @@ namespace Game.Tests
 		[Fact]
 		public void PlayerOpensMainMenu()
 		{
-			Play.Start(Play.Player);
+			Play.Start(() => { Play.Player(); Memory.SMem_Player.val = 1234; });
 			Assert.True(Play.Active(scenes + "MainMenu/panelMain"));
 			Assert.False(Play.Active(scenes + "Login"));
+			Assert.Equal("1234", Play.Label(scenes + "MainMenu/header/lablGold"));
+			Assert.Equal("0", Play.Label(scenes + "MainMenu/header/lablLevel"));
+
+			Play.Do("click " + scenes + "MainMenu/panelMain/btnRating", "wait 0.5");
+			Assert.True(Play.Shows("UI Root/Camera/Tooltips", "Player Rankings\\n\\nWill be available in the following updates"));
+			Play.Do("key Escape", "wait 1");
+			Assert.True(Play.Active(scenes + "MainMenu/panelSettings"));
 		}
 
 		[Fact]
