@@ -178,9 +178,9 @@ namespace Core.Global
 			text += addLine("}");
 			text += addLine("}");
 
-			// The backslash path is relative to the project folder. Unity must reimport the assets
+			// The path is relative to the project folder. Unity must reimport the assets
 			// before the new code compiles.
-			StreamWriter sw = System.IO.File.CreateText ("Assets\\Arch_Localization\\Content\\Localization_Main.cs");
+			StreamWriter sw = System.IO.File.CreateText ("Assets/Arch_Localization/Content/Localization_Main.cs");
 			sw.WriteLine (text);
 			sw.Close ();
 		}
@@ -220,7 +220,7 @@ namespace Core.Global
 			text += addLine("}");
 			text += addLine("}");
 
-			StreamWriter sw = System.IO.File.CreateText ("Assets\\Arch_Localization\\Content\\Localization_" + cName + ".cs");
+			StreamWriter sw = System.IO.File.CreateText ("Assets/Arch_Localization/Content/Localization_" + cName + ".cs");
 			sw.WriteLine (text);
 			sw.Close ();
 		}
@@ -294,7 +294,7 @@ namespace Core.Global
 			text += addLine("}");
 			text += addLine("}");
 			
-			StreamWriter sw = System.IO.File.CreateText ("Assets\\Arch_Localization\\Content\\LocalizationCore.cs");
+			StreamWriter sw = System.IO.File.CreateText ("Assets/Arch_Localization/Content/LocalizationCore.cs");
 			sw.WriteLine (text);
 			sw.Close ();
 		}
