@@ -1,5 +1,6 @@
 // Stand-in for UnityEngine.WWW and WWWForm: real HTTP through one HttpClient, started at construction on a
-// background task. A URL starting with a key of EngineHost.urlMap has that prefix replaced first.
+// background task. A URL starting with a key of EngineHost.urlMap has that prefix replaced first. The game clock runs
+// faster than real time, so isDone waits (up to 5 s) for the answer: a local server's reply ends within the polling frame.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -11,6 +12,7 @@ namespace UnityEngine
 	public class WWW
 	{
 		static readonly HttpClient client = new HttpClient();
+		readonly Task request;
 		volatile bool done;
 		string body, errorText;
 
@@ -22,7 +24,7 @@ namespace UnityEngine
 		{
 			foreach (KeyValuePair<string, string> p in EngineHost.urlMap)
 				if (url.StartsWith(p.Key, StringComparison.Ordinal)) { url = p.Value + url.Substring(p.Key.Length); break; }
-			Task.Run(async () =>
+			request = Task.Run(async () =>
 			{
 				try
 				{
@@ -38,7 +40,7 @@ namespace UnityEngine
 			});
 		}
 
-		public bool isDone { get { return done; } }
+		public bool isDone { get { request.Wait(5000); return done; } }
 		/// <summary>The response body; "" until done or when nothing arrived.</summary>
 		public string text { get { return done ? body ?? "" : ""; } }
 		/// <summary>Null on success; the message on a transport failure or a non-2xx status.</summary>
