@@ -12,6 +12,7 @@ public static class Scene
 	{
 		// Inspector fields that the scene leaves empty.
 		EngineHost.emptyFields.Add("FENNOVO_Button.objIndicator");
+		EngineHost.emptyFields.Add("UIMainMenu_Shop.pnlBoosters");
 
 		GameObject root = new GameObject("UI Root");
 		root.SetActive(false);
@@ -27,6 +28,11 @@ public static class Scene
 		Child(scenes, "Lang").gameObject.AddComponent<UI.UILang>();
 		Child(scenes, "Login").gameObject.AddComponent<UI.UILogin>();
 		Child(scenes, "MainMenu").gameObject.AddComponent<UI.UIMainMenu>();
+		// The shop's booster button opens the booster panel (named as UIMainMenu_Shop_Bossters.inst looks it up).
+		Transform menu = scenes.FindChild("MainMenu");
+		GameObject boosters = menu.FindChild("Shop_Booster").gameObject;
+		boosters.AddComponent<UIMainMenu_Shop_Bossters>();
+		menu.FindChild("Shop_Categories").GetComponent<UIMainMenu_Shop>().pnlBoosters = boosters.GetComponent<UIPanel>();
 		Child(scenes, "Reward").gameObject.AddComponent<UI.UIReward>();
 		GameObject battle = Child(scenes, "Battle").gameObject;
 		battle.AddComponent<UI.UIBattle>();

@@ -208,6 +208,7 @@ namespace IAP
 	
 	private void PayLog(string str){
 		str = "IAP: " + str;
+		Debug.Log(str);
 	}
 }
 }
