@@ -32,9 +32,22 @@ public static class Scene
 		battle.AddComponent<UI.UIBattle>();
 		battle.AddComponent<UI.Battle.MyDeck>();
 		foreach (Transform scene in scenes) scene.gameObject.AddComponent<UIPanel>();
-		Child(camera, "CardInformation").gameObject.AddComponent<UI.UICardInformation>();
+		UI.UICardInformation info = Child(camera, "CardInformation").gameObject.AddComponent<UI.UICardInformation>();
+		// The card popup: everything but the blocker inside its anchor, the ability text inside its window, the upgrade
+		// view inside pnlUpgrade with each cost label on its own row, and the Change button's caption two levels down.
+		foreach (Transform t in info.transform)
+			if (t != info.anchor.transform && t != info.blocker.transform) t.parent = info.anchor.transform;
+		Under(info.windowAbility.transform, info.sprAbilityIco, info.sprAbilityDescr);
+		Under(info.pnlUpgrade.transform, info.lblResGems, info.lblResGold, info.lblResOrbs, info.lblLevel, info.lblStr, info.lblHlth,
+			info.btnUpgradeClose, info.btnUpgradeBackClose, info.btnUpgradeUpgrade);
+		Under(Child(info.pnlUpgrade.transform, "CostGems"), info.lblCostGems);
+		Under(Child(info.pnlUpgrade.transform, "CostGold"), info.lblCostGold);
+		Under(Child(info.pnlUpgrade.transform, "CostOrbs"), info.lblCostOrbs);
+		Child(Child(info.objBtnChange.transform, "Button"), "Label").gameObject.AddComponent<UILabel>();
 		Child(camera, "HalpGirl").gameObject.AddComponent<HalpGirl>();
-		Child(camera, "Tooltips").gameObject.AddComponent<UI.UITooltips>();
+		UI.UITooltips tips = Child(camera, "Tooltips").gameObject.AddComponent<UI.UITooltips>();
+		// The dialog's frame and buttons show and hide with it.
+		Under(tips.enableDialog.transform, tips.objFialogFrame.transform, tips.objButtonOk.transform, tips.objButtonYesNo.transform);
 		new GameObject("UnityInApp").AddComponent<IAP.InAppManager>();
 
 		// The language buttons' labels name each language in itself.
@@ -49,6 +62,11 @@ public static class Scene
 		return root;
 	}
 
+	static void Under(Transform parent, params Component[] kids)
+	{
+		foreach (Component c in kids) c.transform.parent = parent;
+	}
+
 	static Transform Child(Transform parent, string name)
 	{
 		Transform t = new GameObject(name).transform;
@@ -56,8 +74,8 @@ public static class Scene
 		return t;
 	}
 
-	/// <summary>The object at the longest leading part of text that is a path ("UI Root/Camera/..."), without making it;
-	/// the words after it go to rest.</summary>
+	/// <summary>The object at the longest leading part of text that is a path ("UI Root/Camera/...", a part "name#k" being
+	/// the k-th child of that name), without making it; the words after it go to rest.</summary>
 	public static GameObject Find(string text, out string[] rest)
 	{
 		string[] words = text.Split(' ');
@@ -82,9 +100,13 @@ public static class Scene
 			Transform t = root.transform;
 			for (int i = 1; i < parts.Length && t != null; i++)
 			{
+				// "name#k" is the k-th child of that name (e.g. the 5th card of a list), else the first active one.
+				string name = parts[i];
+				int h = name.LastIndexOf('#'), k = 0;
+				if (h > 0 && int.TryParse(name.Substring(h + 1), out k)) name = name.Substring(0, h);
 				Transform next = null;
 				foreach (Transform c in t)
-					if (c.name == parts[i] && (next == null || !next.gameObject.activeSelf)) next = c;
+					if (c.name == name && (k > 0 ? --k == 0 : next == null || !next.gameObject.activeSelf)) next = c;
 				t = next;
 			}
 			if (t != null) return t.gameObject;
