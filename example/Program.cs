@@ -7,7 +7,7 @@ public static class Program
 {
 	public static int Main(string[] args)
 	{
-		string prefs = "game.prefs";
+		string prefs = "game.prefs", scene = "game";
 		for (int i = 0; i + 1 < args.Length; i += 2)
 		{
 			string v = args[i + 1];
@@ -18,11 +18,12 @@ public static class Program
 			case "--lang": EngineHost.systemLanguage = (SystemLanguage)Enum.Parse(typeof(SystemLanguage), v, true); break;
 			case "--map": EngineHost.urlMap[v.Substring(0, v.IndexOf('='))] = v.Substring(v.IndexOf('=') + 1); break;
 			case "--log": EngineHost.logToConsole = v == "on"; break;
+			case "--scene": scene = v; break;
 			default: Console.Error.WriteLine("unknown setting " + args[i]); return 2;
 			}
 		}
 		EngineHost.prefsPath = prefs;
-		Scene.Load();
+		if (scene == "bbox") Scene.LoadBBoxTest(); else Scene.Load();
 		EngineHost.Run(1f);
 		string line;
 		while (!EngineHost.quitRequested && (line = Console.ReadLine()) != null)

@@ -42,14 +42,62 @@ public static class Scene
 		for (int i = 0; i < names.Length; i += 2)
 			scenes.FindChild("Lang/btn_" + names[i] + "/Loc").GetComponent<UILabel>().text = names[i + 1];
 
-		// The admin panel starts closed.
-		scenes.FindChild("MainMenu/panelMain/AdminPanel/AdminAnchor").gameObject.SetActive(false);
+		// The admin panel starts closed; clicking AdminPanel (its toggle) opens and closes it.
+		Transform admin = scenes.FindChild("MainMenu/panelMain/AdminPanel/AdminAnchor");
+		admin.gameObject.AddComponent<AdminFunctions_Add>();
+		FENNOVO_ObjectManipulation adminSwitch = admin.gameObject.AddComponent<FENNOVO_ObjectManipulation>();
+		admin.parent.gameObject.AddComponent<FENNOVO_Click>().onClick.Add(new EventDelegate(adminSwitch.onSwitchState));
+		admin.gameObject.SetActive(false);
+
+		// Debug tools: the notification manager, the FPS meter (its two templates kept with the prefabs), the sound test
+		// panel (its sliders call SaveParams) and the effect test keys in the battle.
+		Transform prefabs = root.transform.FindChild("Prefabs");
+		root.AddComponent<FENNOVO.FENNOVO_NotificationManager>();
+		Core.Global.GCore_FpsMeter fps = root.AddComponent<Core.Global.GCore_FpsMeter>();
+		fps.FpsMeterPrefab.AddComponent<UI2DSprite>();
+		fps.FpsMeterPrefab.transform.parent = prefabs;
+		fps.FpsMeterLabelPrefab.AddComponent<UILabel>();
+		fps.FpsMeterLabelPrefab.transform.parent = prefabs;
+		Test_Audio sound = Child(camera, "TestAudio").gameObject.AddComponent<Test_Audio>();
+		sound.slideBg.onChange.Add(new EventDelegate(sound.SaveParams));
+		sound.slideFx.onChange.Add(new EventDelegate(sound.SaveParams));
+		Child(battle.transform, "FXTest").gameObject.AddComponent<Core.Global.Arch_Effects.Arch_FX_testIniter>();
+
+		// The effect prefabs GCore_Effects spawns by name (dEffects' and the test keys'), in an inactive holder: a sprite
+		// that removes itself after its delay, with particles that its depth setter draws just above it.
+		Transform effects = Child(root.transform, "Effects");
+		effects.gameObject.SetActive(false);
+		EngineHost.emptyFields.Add("EffectsDepthSetter.spr");
+		List<string> fxNames = new List<string>(Core.Global.GCore_Effects.dEffects.Values) { "skull-3", "fx-cross-slash", "smoky-fire-1" };
+		foreach (string n in fxNames)
+		{
+			GameObject fx = Child(effects, n).gameObject;
+			fx.AddComponent<UI2DSprite>();
+			fx.AddComponent<ParticleSystemRenderer>();
+			fx.AddComponent<SelfDestruct>();
+			if (Core.Global.GCore_Effects.dEffects.ContainsValue(n)) fx.AddComponent<Core.Global.Arch_Effects.EffectsDepthSetterBySprite>();
+			else fx.AddComponent<Core.Global.Arch_Effects.EffectsDepthSetter>();
+			root.GetComponent<Core.Global.GCore_Effects>().prefabEffects.Add(fx);
+		}
+		// The upgrade's twinkling star.
+		GameObject star = prefabs.FindChild("Star").gameObject;
+		star.AddComponent<UI2DSprite>();
+		star.AddComponent<FENNOVO_Parallax>();
+		star.AddComponent<StarAnimation>();
 
 		GameCore core = root.AddComponent<GameCore>();
 		core.trSceneAnchor = scenes;
 		core.sceneSwitcher = scenes.gameObject.AddComponent<Tools.FENNOVO_SceneSwitcher>();
 		root.SetActive(true);
 		return root;
+	}
+
+	/// <summary>The BBox test scene: Test_BBox alone (it wipes the prefs when it wakes) with its keys.</summary>
+	public static GameObject LoadBBoxTest()
+	{
+		GameObject go = new GameObject("Test_BBox");
+		go.AddComponent<Test_BBox>();
+		return go;
 	}
 
 	static Transform Child(Transform parent, string name)

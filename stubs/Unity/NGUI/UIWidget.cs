@@ -30,8 +30,18 @@ public class UIWidget : UIRect
 	public int depth { get { return mDepth; } set { mDepth = value; } }
 	public int width { get { return mWidth; } set { mWidth = value; } }
 	public int height { get { return mHeight; } set { mHeight = value; } }
-	// No draw calls without a renderer.
-	public UIDrawCall drawCall { get { return null; } }
+	// Once shown, the draw call of the nearest panel above (NGUI batches a panel's widgets into draw calls).
+	public UIDrawCall drawCall
+	{
+		get
+		{
+			if (!gameObject.activeInHierarchy) return null;
+			for (Transform t = transform; t != null; t = t.parent)
+				foreach (UIPanel p in t.GetComponents<UIPanel>())
+					return p.drawCall;
+			return null;
+		}
+	}
 
 	public override float alpha
 	{
@@ -85,10 +95,12 @@ public class UIPanel : UIRect
 	[SerializeField] float mAlpha = 1f;
 	[SerializeField] int mDepth;
 	[SerializeField] Texture2D mClipTexture;
+	UIDrawCall mDrawCall;
 
 	public override float alpha { get { return mAlpha; } set { mAlpha = value; } }
 	public int depth { get { return mDepth; } set { mDepth = value; } }
 	public Texture2D clipTexture { get { return mClipTexture; } set { mClipTexture = value; } }
+	internal UIDrawCall drawCall { get { return mDrawCall ?? (mDrawCall = new UIDrawCall()); } }
 }
 
 public class UIRoot : MonoBehaviour
