@@ -7,7 +7,7 @@ public static class Program
 {
 	public static int Main(string[] args)
 	{
-		string prefs = "game.prefs", sheet = null;
+		string prefs = "game.prefs", sheet = null, scene = "game";
 		for (int i = 0; i + 1 < args.Length; i += 2)
 		{
 			string v = args[i + 1];
@@ -19,11 +19,12 @@ public static class Program
 			case "--map": EngineHost.urlMap[v.Substring(0, v.IndexOf('='))] = v.Substring(v.IndexOf('=') + 1); break;
 			case "--log": EngineHost.logToConsole = v == "on"; break;
 			case "--sheet": sheet = v; break;
+			case "--scene": scene = v; break;
 			default: Console.Error.WriteLine("unknown setting " + args[i]); return 2;
 			}
 		}
 		EngineHost.prefsPath = prefs;
-		GameObject root = Scene.Load();
+		GameObject root = scene == "bbox" ? Scene.LoadBBoxTest() : Scene.Load();
 		if (sheet != null)
 		{
 			// The editor tool ticked on the root: downloads the sheet and writes Assets/Arch_Localization/Content.
