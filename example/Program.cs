@@ -18,6 +18,7 @@ public static class Program
 			case "--lang": EngineHost.systemLanguage = (SystemLanguage)Enum.Parse(typeof(SystemLanguage), v, true); break;
 			case "--map": EngineHost.urlMap[v.Substring(0, v.IndexOf('='))] = v.Substring(v.IndexOf('=') + 1); break;
 			case "--log": EngineHost.logToConsole = v == "on"; break;
+			case "--net": EngineHost.reachability = v == "off" ? NetworkReachability.NotReachable : NetworkReachability.ReachableViaLocalAreaNetwork; break;
 			default: Console.Error.WriteLine("unknown setting " + args[i]); return 2;
 			}
 		}

@@ -25,7 +25,20 @@ public static class Scene
 		Transform camera = Child(root.transform, "Camera");
 		Transform scenes = Child(camera, "Scenes");
 		Child(scenes, "Lang").gameObject.AddComponent<UI.UILang>();
-		Child(scenes, "Login").gameObject.AddComponent<UI.UILogin>();
+		UI.UILogin login = Child(scenes, "Login").gameObject.AddComponent<UI.UILogin>();
+		// The login screen's widgets sit in their panels; the avatar picker (two panels with a sprite two levels down,
+		// the arrows) has its own switcher inside the new-game panel.
+		Parent(login.pnlStart, login.bntStartNewGame, login.bntStartLogIn);
+		Parent(login.pnlNewGame, login.bntBackToStart, login.bntRegistrate, login.newGameDescr, login.inputLoginStart, login.inputPassStart,
+			login.sprCheckedLogin.transform, login.sprCheckedPass.transform);
+		Parent(login.pnlLogIn, login.inputLoginLogin, login.inputPassLogin, login.bntLogIn, login.bntBackToStart2);
+		Transform avatar = Child(login.pnlNewGame.transform, "Avatar");
+		avatar.gameObject.AddComponent<Tools.FENNOVO_SceneSwitcher>();
+		Parent(avatar, login.pnlAvatar1, login.pnlAvatar2, login.bntAvatarLeft, login.bntAvatarRight);
+		login.pnlAvatar1.transform.FindChild("Frame/Avatar");
+		login.pnlAvatar2.transform.FindChild("Frame/Avatar");
+		login.pnlAvatar2.gameObject.SetActive(false);
+		login.sprTitles = new[] { new Sprite(), new Sprite() };
 		Child(scenes, "MainMenu").gameObject.AddComponent<UI.UIMainMenu>();
 		Child(scenes, "Reward").gameObject.AddComponent<UI.UIReward>();
 		GameObject battle = Child(scenes, "Battle").gameObject;
@@ -47,6 +60,11 @@ public static class Scene
 		core.sceneSwitcher = scenes.gameObject.AddComponent<Tools.FENNOVO_SceneSwitcher>();
 		root.SetActive(true);
 		return root;
+	}
+
+	static void Parent(Component parent, params Component[] children)
+	{
+		foreach (Component c in children) c.transform.parent = parent.transform;
 	}
 
 	static Transform Child(Transform parent, string name)

@@ -1,5 +1,6 @@
 // Stand-in for UnityEngine.WWW and WWWForm: real HTTP through one HttpClient, started at construction on a
-// background task. A URL starting with a key of EngineHost.urlMap has that prefix replaced first.
+// background task. A URL starting with a key of EngineHost.urlMap has that prefix replaced first. The frames run
+// faster than real time, so isDone waits for the request to end: the game sees the reply on its first poll.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -12,6 +13,7 @@ namespace UnityEngine
 	{
 		static readonly HttpClient client = new HttpClient();
 		volatile bool done;
+		readonly Task task;
 		string body, errorText;
 
 		/// <summary>GET.</summary>
@@ -22,7 +24,7 @@ namespace UnityEngine
 		{
 			foreach (KeyValuePair<string, string> p in EngineHost.urlMap)
 				if (url.StartsWith(p.Key, StringComparison.Ordinal)) { url = p.Value + url.Substring(p.Key.Length); break; }
-			Task.Run(async () =>
+			task = Task.Run(async () =>
 			{
 				try
 				{
@@ -38,7 +40,7 @@ namespace UnityEngine
 			});
 		}
 
-		public bool isDone { get { return done; } }
+		public bool isDone { get { task.Wait(); return done; } }
 		/// <summary>The response body; "" until done or when nothing arrived.</summary>
 		public string text { get { return done ? body ?? "" : ""; } }
 		/// <summary>Null on success; the message on a transport failure or a non-2xx status.</summary>
