@@ -27,7 +27,7 @@ public static class Scene
 		Child(scenes, "Lang").gameObject.AddComponent<UI.UILang>();
 		UI.UILogin login = Child(scenes, "Login").gameObject.AddComponent<UI.UILogin>();
 		// The login screen's widgets sit in their panels; the avatar picker (two panels with a sprite two levels down,
-		// the arrows) has its own switcher inside the new-game panel.
+		// the arrows) has its own switcher inside the new-game panel, the second panel hidden; two title sprites (Russian, others).
 		Parent(login.pnlStart, login.bntStartNewGame, login.bntStartLogIn);
 		Parent(login.pnlNewGame, login.bntBackToStart, login.bntRegistrate, login.newGameDescr, login.inputLoginStart, login.inputPassStart,
 			login.sprCheckedLogin.transform, login.sprCheckedPass.transform);
