@@ -20,6 +20,7 @@ public static class Program
 			case "--log": EngineHost.logToConsole = v == "on"; break;
 			case "--sheet": sheet = v; break;
 			case "--scene": scene = v; break;
+			case "--net": EngineHost.reachability = v == "off" ? NetworkReachability.NotReachable : NetworkReachability.ReachableViaLocalAreaNetwork; break;
 			default: Console.Error.WriteLine("unknown setting " + args[i]); return 2;
 			}
 		}

@@ -26,7 +26,20 @@ public static class Scene
 		Transform camera = Child(root.transform, "Camera");
 		Transform scenes = Child(camera, "Scenes");
 		Child(scenes, "Lang").gameObject.AddComponent<UI.UILang>();
-		Child(scenes, "Login").gameObject.AddComponent<UI.UILogin>();
+		UI.UILogin login = Child(scenes, "Login").gameObject.AddComponent<UI.UILogin>();
+		// The login screen's widgets sit in their panels; the avatar picker (two panels with a sprite two levels down,
+		// the arrows) has its own switcher inside the new-game panel, the second panel hidden; two title sprites (Russian, others).
+		Under(login.pnlStart.transform, login.bntStartNewGame, login.bntStartLogIn);
+		Under(login.pnlNewGame.transform, login.bntBackToStart, login.bntRegistrate, login.newGameDescr, login.inputLoginStart, login.inputPassStart,
+			login.sprCheckedLogin.transform, login.sprCheckedPass.transform);
+		Under(login.pnlLogIn.transform, login.inputLoginLogin, login.inputPassLogin, login.bntLogIn, login.bntBackToStart2);
+		Transform avatar = Child(login.pnlNewGame.transform, "Avatar");
+		avatar.gameObject.AddComponent<Tools.FENNOVO_SceneSwitcher>();
+		Under(avatar, login.pnlAvatar1, login.pnlAvatar2, login.bntAvatarLeft, login.bntAvatarRight);
+		login.pnlAvatar1.transform.FindChild("Frame/Avatar");
+		login.pnlAvatar2.transform.FindChild("Frame/Avatar");
+		login.pnlAvatar2.gameObject.SetActive(false);
+		login.sprTitles = new[] { new Sprite(), new Sprite() };
 		Child(scenes, "MainMenu").gameObject.AddComponent<UI.UIMainMenu>();
 		// The shop's booster button opens the booster panel (named as UIMainMenu_Shop_Bossters.inst looks it up).
 		Transform menu = scenes.FindChild("MainMenu");
