@@ -8,6 +8,7 @@ public static class Program
 	public static int Main(string[] args)
 	{
 		string prefs = "game.prefs", sheet = null, scene = "game";
+		EngineHost.logToConsole = false;
 		for (int i = 0; i + 1 < args.Length; i += 2)
 		{
 			string v = args[i + 1];
