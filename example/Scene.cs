@@ -29,7 +29,14 @@ public static class Scene
 		Child(scenes, "MainMenu").gameObject.AddComponent<UI.UIMainMenu>();
 		Child(scenes, "Reward").gameObject.AddComponent<UI.UIReward>();
 		GameObject battle = Child(scenes, "Battle").gameObject;
-		battle.AddComponent<UI.UIBattle>();
+		UI.UIBattle uiBattle = battle.AddComponent<UI.UIBattle>();
+		// The four field lanes of each side sit apart, 170 as the hand's slots, so a dropped card reaches each lane:
+		// a hand card dropped at (-255 + 170 * lane, 500) lands on that lane, at (-240, 250) in the discard box (CardComponent.OnDragEnd).
+		for (int i = 0; i < 4; i++)
+		{
+			uiBattle.objAnchors[i].transform.localPosition = new Vector3(-255 + 170 * i, 0, 0);
+			uiBattle.objAnchorsTarget[i].transform.localPosition = new Vector3(-255 + 170 * i, 250, 0);
+		}
 		battle.AddComponent<UI.Battle.MyDeck>();
 		foreach (Transform scene in scenes) scene.gameObject.AddComponent<UIPanel>();
 		Child(camera, "CardInformation").gameObject.AddComponent<UI.UICardInformation>();

@@ -1,0 +1,227 @@
+using System;
+using System.Collections.Generic;
+using Core.Consts;
+using Core.Global;
+using Memory;
+using UI;
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests
+{
+	/// <summary>The fast match against the AI, from the main menu to the reward, and the battle rules it rests on.</summary>
+	public class FastMatchTests : IDisposable
+	{
+		const string B = "UI Root/Camera/Scenes/Battle/";
+		const string Reward = "UI Root/Camera/Scenes/Reward";
+
+		/// <summary>A logged-in English player with the start deck (no sync due), then the fast match button.</summary>
+		static void StartMatch(Action prefs = null)
+		{
+			Play.Start(() =>
+			{
+				GameCore.playerId = "bob12";
+				PlayerPrefs.SetInt("LangValue", 2);
+				SMem_Player.InitNewPlayer("bob", 1);
+				SMem_Timer.timerSyncAuto.cooldawn = 3600;
+				prefs?.Invoke();
+			});
+			Play.Do("click UI Root/Camera/Scenes/MainMenu/panelMain/btnFastMatch", "wait 3");
+		}
+
+		static void Deck(int id, int lvl)
+		{
+			for (int i = 0; i < 30; i++) SMem_Player.SetCard(id, lvl, i, true);
+		}
+
+		/// <summary>Drags hand card i onto lane 0..3, or onto the discard box with lane -1 (places as example/Scene.cs sets them).</summary>
+		static void Drop(int i, int lane)
+		{
+			string card = B + "anchor/" + UIBattle.inst.deck.listOfCards[i].name;
+			Play.Do("drag " + card + (lane < 0 ? " -240 250" : " " + (-255 + 170 * lane) + " 500"), "wait 0.5");
+		}
+
+		/// <summary>Ends the turn and runs frames until the action queue is empty: the AI has played and the player acts again.</summary>
+		static void EndTurn()
+		{
+			Play.Do("click " + B + "btnNextTurn", "wait 1");
+			for (int i = 0; i < 30 && UI.Battle.ActionsParser.listActions.Count > 0; i++) Play.Do("wait 1");
+		}
+
+		static string LastTooltip()
+		{
+			List<string> tips = Scene.Labels("UI Root/Camera/Tooltips/simpleTooltip(Clone)");
+			return tips[tips.Count - 1];
+		}
+
+		public void Dispose()
+		{
+			GameCore.playerId = null;
+			GameCore.listEvents.Clear();
+		}
+
+		[Fact]
+		public void TheAIWinsWhenThePlayerOnlyEndsTurns_AndTheLossRewardLands()
+		{
+			StartMatch();
+			Assert.Equal("100", Play.Label(B + "labelHpPlayer"));
+			Assert.Equal("100", Play.Label(B + "labelHpTarget"));
+			Assert.Equal("1", Play.Label(B + "labelMpPlayer"));
+			Assert.Equal("-", Play.Label(B + "labelMpTarget"));
+			Assert.Equal(3, UIBattle.inst.deck.listOfCards.Count);
+			Assert.Equal(SpriteCollection.inst.sprAvatars[1], UIBattle.inst.sprAvatarPlayer.sprite2D);
+			Assert.Equal(GCore_Audio.inst.bgBattle, GCore_Audio.sndAudioMain.clip);
+
+			for (int t = 0; t < 20 && SMem_Battle.player.hp > 0; t++) EndTurn();
+			Play.Do("wait 3");
+			Assert.Equal("DEFEAT", Play.Label(Reward + "/objTitle/Title"));
+			Assert.Equal((1, 20, 30, 0), (SMem_Player.val, SMem_Player.gems, SMem_Player.exp, SMem_Player.glory));
+			Play.Do("click " + Reward + "/btnPickUp", "wait 1");
+			Assert.Equal("20", Play.Label("UI Root/Camera/Scenes/MainMenu/header/lablGems"));
+		}
+
+		[Fact]
+		public void AWin_PaysDoubledUnderPremium_RaisesTheRating_AndLevelsUp()
+		{
+			// Level-13 hobbits: cost 1, attack 30, they strike on the turn they are placed.
+			StartMatch(() => { Deck(0, 13); SMem_Player.exp = 60; SMem_Timer.timerPremium.cooldawn = 3600; });
+			for (int t = 0; t < 15 && SMem_Battle.target.hp > 0 && SMem_Battle.player.hp > 0; t++)
+			{
+				for (int lane = 0; lane < 4; lane++)
+					if (SMem_Battle.player.field.cards[lane].id < 0 && SMem_Battle.player.mp > 0 && UIBattle.inst.deck.listOfCards.Count > 0) Drop(0, lane);
+				EndTurn();
+			}
+			Play.Do("wait 3");
+			Assert.Equal("VICTORY", Play.Label(Reward + "/objTitle/Title"));
+			Assert.True(Play.Active(Reward + "/objPremium"));
+			// Gold 4 as is; crystals 40, experience 50 and glory 30 doubled; 60 + 100 experience passes 100 for level 1.
+			Assert.Equal((4 + SConst_Main.goldByLbl, 80, 60, 1, 60), (SMem_Player.val, SMem_Player.gems, SMem_Player.glory, SMem_Player.lvl, SMem_Player.exp));
+			Assert.Equal(150, SCore_BBox.GetInt("P_FMR"));
+			Play.Do("click " + Reward + "/btnPickUp", "wait 3");
+			Assert.Equal("1", Play.Label(Reward + "/objLevelUpNum/Ico/L"));
+			Play.Do("click " + Reward + "/btnPickUp", "wait 1");
+			Assert.Equal("1", Play.Label("UI Root/Camera/Scenes/MainMenu/header/lablLevel"));
+		}
+
+		[Fact]
+		public void QuittingAMatch_IsALossWithoutReward()
+		{
+			StartMatch(() => { SCore_BBox.SetInt("P_FMR", 300); SCore_BBox.SetInt("P_FMRX", 300); });
+			Play.Do("key Escape", "wait 0.5");
+			Assert.EndsWith(FENNOVO_Localization.GetText("battle_quit"), Scene.Labels("UI Root/Camera/Tooltips/objFialogFrame")[0]);
+			Play.Do("send UI Root/Camera/Tooltips OnDialogOk", "wait 1");
+			Assert.True(Play.Active("UI Root/Camera/Scenes/MainMenu/panelMain"));
+			Assert.Equal(250, SCore_BBox.GetInt("P_FMR"));
+			Assert.Equal((0, 0, 0), (SMem_Player.val, SMem_Player.gems, SMem_Player.exp));
+		}
+
+		[Fact]
+		public void TheFastMatchRating_MovesByItsBand_AndNeverBelowZero()
+		{
+			StartMatch();
+			Func<int, bool, int> rate = (rating, isWin) =>
+			{
+				SCore_BBox.SetInt("P_FMR", rating);
+				SCore_BBox.SetInt("P_FMRX", rating);
+				SMem_BattleTypes.match_type = 1;
+				SMem_BattleTypes.UpdateMatchRating(isWin);
+				return SCore_BBox.GetInt("P_FMR");
+			};
+			Assert.Equal(650, rate(500, true));
+			Assert.Equal(1600, rate(1500, true));
+			Assert.Equal(2550, rate(2500, true));
+			Assert.Equal(450, rate(500, false));
+			Assert.Equal(0, rate(30, false));
+		}
+
+		[Fact]
+		public void ACardOnALane_CostsItsMana_TakesItsStats_AndIsRefusedShortOfMana()
+		{
+			StartMatch(() => Deck(2, 5)); // wolves: cost 3
+			Drop(0, 0);
+			Assert.EndsWith(string.Format(FENNOVO_Localization.GetText("no_mana_counter"), 3, 1), LastTooltip());
+			Assert.Equal((3, -1), (UIBattle.inst.deck.listOfCards.Count, SMem_Battle.player.field.cards[0].id));
+			Drop(0, -1);
+			Drop(0, -1);
+			Assert.Equal("3", Play.Label(B + "labelMpPlayer"));
+			Drop(0, 1);
+			Assert.Equal("0", Play.Label(B + "labelMpPlayer"));
+			Assert.Equal(SConst_Cards.cardsList[2].getAttack(5).ToString(), Play.Label(B + "objAnchors1/Card_2/labelAttack"));
+			Assert.Equal(SConst_Cards.cardsList[2].getHealth(5), SMem_Battle.player.field.cards[1].hp);
+		}
+
+		[Fact]
+		public void TheManaGrowsByOneEveryFourTurns()
+		{
+			StartMatch();
+			string mana = "";
+			for (int t = 0; t < 5; t++)
+			{
+				mana += Play.Label(B + "labelMpPlayer");
+				EndTurn();
+			}
+			Assert.Equal("11223", mana);
+		}
+
+		[Fact]
+		public void ARageSkill_AimedAtTheOtherCard_PowersIt()
+		{
+			StartMatch(() => Deck(2, 13)); // wolves: rage, skill cost 3
+			SMem_Battle.player.mp = 6;
+			Drop(0, 0);
+			Drop(0, 1);
+			EndTurn();
+			Drop(0, -1);
+			Drop(0, -1);
+			Play.Do("click " + B + "btnSkill0");
+			Transform aim = UIBattle.inst.choosingComponent.transform;
+			Assert.True(aim.gameObject.activeSelf);
+			Assert.Equal(new[] { false, true, false, false }, Array.ConvertAll(new[] { 0, 1, 2, 3 }, i => aim.FindChild("Player/Btn_" + i).gameObject.activeSelf));
+			Play.Do("send " + B + "choosingComponent ChoosePos_1", "wait 1");
+			Assert.True(SMem_Battle.player.field.cards[1].isPowered);
+			Assert.False(aim.gameObject.activeSelf);
+			Assert.Equal("0", Play.Label(B + "labelMpPlayer"));
+		}
+
+		[Fact]
+		public void ASkillIsRefused_NotReady_ShortOfMana_Silenced_Paralysed()
+		{
+			StartMatch(() => Deck(2, 13));
+			SMem_Battle.player.mp = 6;
+			Drop(0, 0);
+			Drop(0, 1);
+			Play.Do("click " + B + "btnSkill0");
+			Assert.EndsWith(FENNOVO_Localization.GetText("card_is_shout_2"), LastTooltip());
+			EndTurn();
+			Play.Do("click " + B + "btnSkill0");
+			Assert.EndsWith(FENNOVO_Localization.GetText("no_mana"), LastTooltip());
+			SMem_Battle.player.mp = 6;
+			SMem_Battle.player.field.cards[0].isShutuping = true;
+			SMem_Battle.player.field.cards[1].isParalized = true;
+			Play.Do("click " + B + "btnSkill0");
+			Assert.EndsWith(FENNOVO_Localization.GetText("card_is_shout_1"), LastTooltip());
+			Play.Do("click " + B + "btnSkill1");
+			Assert.EndsWith(FENNOVO_Localization.GetText("card_is_shout_4"), LastTooltip());
+			Assert.Equal(6, SMem_Battle.player.mp);
+			Assert.False(UIBattle.inst.choosingComponent.gameObject.activeSelf);
+		}
+
+		[Fact]
+		public void FireAndParalysis_CountDownAtTheEndOfATurn()
+		{
+			StartMatch(() => Deck(2, 13)); // a wolf of 120 health: fire burns a fifth
+			Drop(0, -1);
+			Drop(0, -1);
+			Drop(0, 0);
+			EndTurn();
+			SMem_Battle.CardStats wolf = SMem_Battle.player.field.cards[0];
+			wolf.isFired = true;
+			wolf.isParalized = true;
+			int hp = wolf.hp, targetHp = SMem_Battle.target.hp, opposite = SMem_Battle.target.field.cards[0].hp;
+			Play.Do("click " + B + "btnNextTurn", "wait 1.5");
+			Assert.Equal(10, wolf.state); // fire 2 → 1, paralysis 1 → 0
+			Assert.Equal(hp - 24, wolf.hp);
+			Assert.Equal((targetHp, opposite), (SMem_Battle.target.hp, SMem_Battle.target.field.cards[0].hp));
+		}
+	}
+}
