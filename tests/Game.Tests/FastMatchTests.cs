@@ -108,7 +108,7 @@ namespace Game.Tests
 		{
 			StartMatch(() => { SCore_BBox.SetInt("P_FMR", 300); SCore_BBox.SetInt("P_FMRX", 300); });
 			Play.Do("key Escape", "wait 0.5");
-			Assert.EndsWith(FENNOVO_Localization.GetText("battle_quit"), Scene.Labels("UI Root/Camera/Tooltips/objFialogFrame")[0]);
+			Assert.EndsWith(FENNOVO_Localization.GetText("battle_quit"), Scene.Labels("UI Root/Camera/Tooltips/enableDialog/objFialogFrame")[0]);
 			Play.Do("send UI Root/Camera/Tooltips OnDialogOk", "wait 1");
 			Assert.True(Play.Active("UI Root/Camera/Scenes/MainMenu/panelMain"));
 			Assert.Equal(250, SCore_BBox.GetInt("P_FMR"));
