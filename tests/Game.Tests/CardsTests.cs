@@ -7,7 +7,7 @@ using Xunit;
 namespace Game.Tests
 {
 	/// <summary>Issue 8: deck, storage, card information, upgrade, swap, reforge and the encyclopedia.</summary>
-	public class CardsTests : IDisposable
+	public class CardsTests
 	{
 		const string Menu = "UI Root/Camera/Scenes/MainMenu/";
 		const string List = Menu + "panelCardsDeck/scroller/CardList(Clone)";
@@ -19,11 +19,7 @@ namespace Game.Tests
 		{
 			Play.Start(() =>
 			{
-				EngineHost.reachability = NetworkReachability.NotReachable;
-				PlayerPrefs.SetInt("LangValue", 2);
-				GameCore.playerId = "bob42";
-				SMem_Player.InitNewPlayer("bob", 0);
-				SMem_Player.halp = 999;
+				Play.Player();
 				foreach (string s in storage)
 				{
 					string[] p = s.Split(':');
@@ -31,11 +27,6 @@ namespace Game.Tests
 				}
 				more?.Invoke();
 			});
-		}
-
-		public void Dispose()
-		{
-			GameCore.playerId = null;
 		}
 
 		static void Open(string list)
@@ -47,11 +38,6 @@ namespace Game.Tests
 		static int Cards()
 		{
 			return Scene.Labels(Menu + "panelCardsDeck/scroller").Count(l => l.Contains("/Number_l: "));
-		}
-
-		static string Tooltips()
-		{
-			return string.Join("\n", Scene.Labels("UI Root/Camera/Tooltips"));
 		}
 
 		[Fact]
@@ -101,7 +87,7 @@ namespace Game.Tests
 
 			// Level 1 -> 2 costs 10: with 7 the shortfall is shown and nothing changes.
 			Play.Do("send " + Info + " UpgradeCard", "wait 1", "click " + Info + "/anchor/pnlUpgrade/btnUpgradeUpgrade", "wait 1");
-			Assert.Contains("Not enough crystals", Tooltips());
+			Assert.Contains("Not enough crystals", Play.Tooltips());
 			Assert.Equal(7, SMem_Player.gems);
 			Assert.Equal(1, SMem_Player.GetCard(4, true).y);
 			Assert.True(Play.Active(Info + "/anchor/pnlUpgrade"));
@@ -115,7 +101,7 @@ namespace Game.Tests
 
 			// A third Hobbit (the deck has two) is refused.
 			Play.Do("click " + List + "#1", "wait 1", "send " + Info + " ChangeCard", "wait 1");
-			Assert.Contains("not add more than two", Tooltips());
+			Assert.Contains("not add more than two", Play.Tooltips());
 			Play.Do("key Escape", "wait 1");
 			Assert.Equal("STORAGE", Play.Label(Menu + "panelCardsDeck/btnBack"));
 
@@ -144,8 +130,8 @@ namespace Game.Tests
 			Player(null, "20:0", "20:2", "75:10", "45:1");
 			Open("btnRepo");
 			Play.Do("click " + List + "#2", "wait 1", "send " + Info + " ReforgeCard", "wait 1");
-			Assert.Contains("Crab (2)", Tooltips());
-			Assert.Contains("+27", Tooltips());
+			Assert.Contains("Crab (2)", Play.Tooltips());
+			Assert.Contains("+27", Play.Tooltips());
 			Play.Do("send UI Root/Camera/Tooltips OnDialogOk", "wait 1");
 			Assert.Equal(27, SMem_Player.gems);
 			Assert.Equal(3, SMem_Player.repoNum);
@@ -169,8 +155,8 @@ namespace Game.Tests
 			Player(() => SMem_Player.keys = 1, storage);
 			Play.Do("click " + Menu + "panelMain/btnValorReward", "wait 2", "click UI Root/Camera/Scenes/Reward/objCardPack", "wait 4",
 				"click UI Root/Camera/Scenes/Reward/btnPickUp", "wait 1");
-			Assert.Contains("The storage is full", Tooltips());
-			Assert.Contains("+127", Tooltips());
+			Assert.Contains("The storage is full", Play.Tooltips());
+			Assert.Contains("+127", Play.Tooltips());
 			Assert.Equal(127, SMem_Player.gems);
 			Assert.Equal(50, SMem_Player.repoNum);
 
@@ -188,7 +174,7 @@ namespace Game.Tests
 			Open("btnEnciclopedia");
 			Assert.EndsWith("3/10", Play.Label(Menu + "panelEnciclopedi/btnType_2/ICO/LabelDisable"));
 			Play.Do("click " + Menu + "panelEnciclopedi/btnType_2", "wait 1");
-			Assert.Contains("Get 10 rare cards", Tooltips());
+			Assert.Contains("Get 10 rare cards", Play.Tooltips());
 			Assert.False(Play.Active(Menu + "panelCardsDeck"));
 
 			Play.Do("click " + Menu + "panelEnciclopedi/btnType_1", "wait 1");

@@ -10,7 +10,7 @@ using Xunit;
 namespace Game.Tests
 {
 	/// <summary>The fast match against the AI, from the main menu to the reward, and the battle rules it rests on.</summary>
-	public class FastMatchTests : IDisposable
+	public class FastMatchTests
 	{
 		const string B = "UI Root/Camera/Scenes/Battle/";
 		const string Reward = "UI Root/Camera/Scenes/Reward";
@@ -20,10 +20,7 @@ namespace Game.Tests
 		{
 			Play.Start(() =>
 			{
-				GameCore.playerId = "bob12";
-				PlayerPrefs.SetInt("LangValue", 2);
-				SMem_Player.InitNewPlayer("bob", 1);
-				SMem_Timer.timerSyncAuto.cooldawn = 3600;
+				Play.Player();
 				prefs?.Invoke();
 			});
 			Play.Do("click UI Root/Camera/Scenes/MainMenu/panelMain/btnFastMatch", "wait 3");
@@ -54,11 +51,6 @@ namespace Game.Tests
 			return tips[tips.Count - 1];
 		}
 
-		public void Dispose()
-		{
-			GameCore.playerId = null;
-			GameCore.listEvents.Clear();
-		}
 
 		[Fact]
 		public void TheAIWinsWhenThePlayerOnlyEndsTurns_AndTheLossRewardLands()

@@ -22,17 +22,20 @@ namespace Game.Tests
 			PlayerPrefs.DeleteAll();
 			FENNOVO_Button.isHalpIndicator = false;
 			FENNOVO_Button.poolIndicator = null;
+			GameCore.listEvents.Clear();
 			prefs?.Invoke();
 			Scene.Load();
 			EngineHost.Run(1f);
 		}
 
-		/// <summary>Prefs of a registered English player with the start deck, as NetLogin leaves them; halp 10 skips the guidance.</summary>
+		/// <summary>Prefs of a registered English player with the start deck, as NetLogin leaves them; halp 10 skips the guidance;
+		/// offline, so no sync runs.</summary>
 		public static void Player()
 		{
+			EngineHost.reachability = NetworkReachability.NotReachable;
 			PlayerPrefs.SetInt("LangValue", 2);
 			GameCore.playerId = "bob1";
-			Memory.SMem_Player.InitNewPlayer("bob", 0);
+			Memory.SMem_Player.InitNewPlayer("bob", 1);
 			Memory.SMem_Player.halp = 10;
 		}
 
@@ -53,6 +56,12 @@ namespace Game.Tests
 		public static bool Shows(string under, string text)
 		{
 			return Scene.Labels(under).Exists(l => l.EndsWith(": " + text));
+		}
+
+		/// <summary>The tooltips' texts, one a line.</summary>
+		public static string Tooltips()
+		{
+			return string.Join("\n", Scene.Labels("UI Root/Camera/Tooltips"));
 		}
 
 		public static bool Active(string path)

@@ -7,7 +7,7 @@ using Xunit;
 namespace Game.Tests
 {
 	/// <summary>Issue 9: shop, card packs, glory keys and the reward screen.</summary>
-	public class ShopTests : IDisposable
+	public class ShopTests
 	{
 		const string Menu = "UI Root/Camera/Scenes/MainMenu/";
 		const string Reward = "UI Root/Camera/Scenes/Reward/";
@@ -18,29 +18,15 @@ namespace Game.Tests
 		{
 			Play.Start(() =>
 			{
-				EngineHost.reachability = NetworkReachability.NotReachable;
-				PlayerPrefs.SetInt("LangValue", 2);
-				GameCore.playerId = "bob42";
-				SMem_Player.InitNewPlayer("bob", 0);
-				SMem_Player.halp = 999;
+				Play.Player();
 				SMem_Player.val = gold;
 				more?.Invoke();
 			});
 		}
 
-		public void Dispose()
-		{
-			GameCore.playerId = null;
-		}
-
 		static void Shop(string button)
 		{
 			Play.Do("click " + Menu + "panelMain/btnShop", "wait 1", "click " + Menu + "Shop_Categories/" + button, "wait 1");
-		}
-
-		static string Tooltips()
-		{
-			return string.Join("\n", Scene.Labels("UI Root/Camera/Tooltips"));
 		}
 
 		static string Text(string key)
@@ -81,16 +67,16 @@ namespace Game.Tests
 			Player(100, () => SMem_Player.gems = 50);
 			Shop("btnBossters");
 			Play.Do("click " + Menu + "Shop_Booster/btnBosster_1", "wait 1");
-			Assert.Contains(Text("no_gold"), Tooltips());
+			Assert.Contains(Text("no_gold"), Play.Tooltips());
 			Assert.Equal(100, SMem_Player.val);
 			Assert.Equal(0, SMem_Player.repoNum);
 			Assert.False(Play.Active(Reward));
 
 			// Every balance is checked before any is charged.
 			Assert.False(SMem_Player.CheckPayment(new VectorInt3(10, 0, 1)));
-			Assert.Contains(Text("no_spheres"), Tooltips());
+			Assert.Contains(Text("no_spheres"), Play.Tooltips());
 			Assert.False(SMem_Player.CheckPayment(new VectorInt3(60, 0, 0)));
-			Assert.Contains(Text("no_crystalls"), Tooltips());
+			Assert.Contains(Text("no_crystalls"), Play.Tooltips());
 			Assert.Equal((50, 100, 0), (SMem_Player.gems, SMem_Player.val, SMem_Player.orbs));
 		}
 
@@ -109,7 +95,7 @@ namespace Game.Tests
 			string footer = Play.Label(Menu + "Shop_Res/labelFooter");
 			Assert.Equal(string.Format(Text("shop_res_timer"), STool_Timer.GetTimerTwoValues(SMem_Timer.timerShopRes.cooldawn, true)), footer);
 			Play.Do("click " + Menu + "Shop_Res/btnRes_Orbs", "wait 1");
-			Assert.Contains(footer, Tooltips());
+			Assert.Contains(footer, Play.Tooltips());
 			Assert.Equal((4010, 0), (SMem_Player.val, SMem_Player.orbs));
 
 			SMem_Timer.timerShopRes.cooldawn = 0;
@@ -125,13 +111,13 @@ namespace Game.Tests
 			Shop("btnPremium");
 			Assert.Equal(Text("vip_no_active"), Play.Label(Menu + "Shop_Premium/lblPrem"));
 			Play.Do("click " + Menu + "Shop_Premium/btnBosster_3", "wait 1");
-			Assert.Contains(Text("vip_activated_1"), Tooltips());
+			Assert.Contains(Text("vip_activated_1"), Play.Tooltips());
 			Assert.Equal(20100, SMem_Player.val);
 			Assert.InRange(SMem_Timer.timerPremium.cooldawn, SConst_Main.premst[2] - 10, SConst_Main.premst[2]);
 			Assert.StartsWith(Text("vip_active") + "\\n30 ", Play.Label(Menu + "Shop_Premium/lblPrem"));
 
 			Play.Do("click " + Menu + "Shop_Premium/btnBosster_3", "wait 1");
-			Assert.Contains(Text("vip_activated_2"), Tooltips());
+			Assert.Contains(Text("vip_activated_2"), Play.Tooltips());
 			Assert.Equal(10200, SMem_Player.val);
 			int time = SMem_Timer.timerPremium.cooldawn;
 			Assert.InRange(time, 2 * SConst_Main.premst[2] - 10, 2 * SConst_Main.premst[2]);
@@ -139,7 +125,7 @@ namespace Game.Tests
 			// 60 days + 10 days is past the cap: the button is greyed, and the purchase itself refuses.
 			Play.Do("click " + Menu + "Shop_Premium/btnBosster_2", "wait 1");
 			SMem_Player.BuyPremiumPack(1);
-			Assert.Contains(Text("vip_activated_limit"), Tooltips());
+			Assert.Contains(Text("vip_activated_limit"), Play.Tooltips());
 			Assert.Equal(10200, SMem_Player.val);
 			Assert.InRange(SMem_Timer.timerPremium.cooldawn, time - 5, time);
 
@@ -188,7 +174,7 @@ namespace Game.Tests
 
 			Play.Do("click " + Reward + "objCardPack", "wait 3", "click " + Reward + "btnPickUp", "wait 1",
 				"click " + Menu + "panelMain/btnValorReward", "wait 1");
-			Assert.Contains(Text("main_res_glory") + ": 0/" + SConst_Main.valorNeed, Tooltips());
+			Assert.Contains(Text("main_res_glory") + ": 0/" + SConst_Main.valorNeed, Play.Tooltips());
 			Assert.Equal(12, SMem_Player.repoNum);
 		}
 
