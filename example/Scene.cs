@@ -70,6 +70,8 @@ public static class Scene
 		Under(Child(info.pnlUpgrade.transform, "CostGold"), info.lblCostGold);
 		Under(Child(info.pnlUpgrade.transform, "CostOrbs"), info.lblCostOrbs);
 		Child(Child(info.objBtnChange.transform, "Button"), "Label").gameObject.AddComponent<UILabel>();
+		// The Upgrade button's click (its FENNOVO_Button, which the tutorial marks) opens the upgrade view.
+		info.objBtnUpgrade.GetComponent<FENNOVO_Button>().onClickEvents.Add(new EventDelegate(info.UpgradeCard));
 		Child(camera, "HalpGirl").gameObject.AddComponent<HalpGirl>();
 		UI.UITooltips tips = Child(camera, "Tooltips").gameObject.AddComponent<UI.UITooltips>();
 		// The dialog's frame and buttons show and hide with it.
@@ -253,6 +255,10 @@ public static class Scene
 		case "panels":
 			foreach (UIPanel p in Resources.FindObjectsOfTypeAll<UIPanel>())
 				if (p.gameObject.activeInHierarchy) Console.WriteLine(Path(p.transform) + " [panel, alpha " + p.alpha.ToString("0.##", CultureInfo.InvariantCulture) + "]");
+			break;
+		case "where":
+			foreach (Transform t in Resources.FindObjectsOfTypeAll<Transform>())
+				if (t.name == rest && t.gameObject.activeInHierarchy) Console.WriteLine(Path(t));
 			break;
 		case "notifications":
 			foreach (var n in Assets.SimpleAndroidNotifications.NotificationManager.scheduled)

@@ -111,7 +111,8 @@ public class FENNOVO_Button : MonoBehaviour
 		// button can be pressed.
 		if (isHalpIndicator)
 		{
-			if (objIndicator != null)
+			// objIndicator is kept after the pool takes the marker back, so it must still sit here.
+			if (objIndicator != null && objIndicator.transform.parent == transform)
 			{
 				// The flag is cleared before the handlers run so they see normal mode.
 				poolIndicator.ReturnAllItems ();
