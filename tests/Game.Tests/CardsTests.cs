@@ -41,7 +41,7 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void Deck_and_storage_list_their_cards_and_a_card_shows_its_information()
+		public void DeckAndStorageListTheirCardsAndACardShowsItsInformation()
 		{
 			Player(null, "20:2", "35:0");
 			Open("btnDeck");
@@ -69,7 +69,7 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void Upgrade_charges_and_levels_the_chosen_deck_slot()
+		public void UpgradeChargesAndLevelsTheChosenDeckSlot()
 		{
 			// Slot 4 holds Wolf (id 2): level 0 -> 1 costs 5 crystals.
 			Player(() => SMem_Player.gems = 12);
@@ -94,7 +94,7 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void The_swap_moves_both_cards_and_refuses_a_third_copy()
+		public void TheSwapMovesBothCardsAndRefusesAThirdCopy()
 		{
 			Player(null, "0:1", "35:3");
 			Open("btnRepo");
@@ -124,7 +124,7 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void Reforge_pays_and_shifts_the_storage()
+		public void ReforgePaysAndShiftsTheStorage()
 		{
 			// Crab level 2: 10 dust * 0.75 + 20 = 27 crystals; a legendary (id 75) at level 10: 1 * 4 orbs.
 			Player(null, "20:0", "20:2", "75:10", "45:1");
@@ -147,7 +147,7 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void The_automatic_reforge_keeps_50_and_removes_the_lowest_rarity_and_level_first()
+		public void TheAutomaticReforgeKeeps50AndRemovesTheLowestRarityAndLevelFirst()
 		{
 			// 50 stored: 44 rare (id 40, level 3), 3 common (id 6, level 2), 3 legendary (id 75, level 0). A glory
 			// key's pack adds 5 commons and 1 rare at level 0: the 5 new commons go, then one level-2 common.
@@ -168,7 +168,7 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void The_encyclopedia_lists_a_tier_and_opens_the_next_after_10_cards()
+		public void TheEncyclopediaListsATierAndOpensTheNextAfter10Cards()
 		{
 			Player(() => SMem_Player.enc_1 = 3);
 			Open("btnEnciclopedia");

@@ -45,15 +45,9 @@ namespace Game.Tests
 			for (int i = 0; i < 30 && UI.Battle.ActionsParser.listActions.Count > 0; i++) Play.Do("wait 1");
 		}
 
-		static string LastTooltip()
-		{
-			List<string> tips = Scene.Labels("UI Root/Camera/Tooltips/simpleTooltip(Clone)");
-			return tips[tips.Count - 1];
-		}
-
 
 		[Fact]
-		public void TheAIWinsWhenThePlayerOnlyEndsTurns_AndTheLossRewardLands()
+		public void TheAIWinsWhenThePlayerOnlyEndsTurnsAndTheLossRewardLands()
 		{
 			StartMatch();
 			Assert.Equal("100", Play.Label(B + "labelHpPlayer"));
@@ -73,7 +67,7 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void AWin_PaysDoubledUnderPremium_RaisesTheRating_AndLevelsUp()
+		public void AWinPaysDoubledUnderPremiumRaisesTheRatingAndLevelsUp()
 		{
 			// Level-13 hobbits: cost 1, attack 30, they strike on the turn they are placed.
 			StartMatch(() => { Deck(0, 13); SMem_Player.exp = 60; SMem_Timer.timerPremium.cooldawn = 3600; });
@@ -96,7 +90,7 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void QuittingAMatch_IsALossWithoutReward()
+		public void QuittingAMatchIsALossWithoutReward()
 		{
 			StartMatch(() => { SCore_BBox.SetInt("P_FMR", 300); SCore_BBox.SetInt("P_FMRX", 300); });
 			Play.Do("key Escape", "wait 0.5");
@@ -108,7 +102,7 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void TheFastMatchRating_MovesByItsBand_AndNeverBelowZero()
+		public void TheFastMatchRatingMovesByItsBandAndNeverBelowZero()
 		{
 			StartMatch();
 			Func<int, bool, int> rate = (rating, isWin) =>
@@ -127,11 +121,11 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void ACardOnALane_CostsItsMana_TakesItsStats_AndIsRefusedShortOfMana()
+		public void ACardOnALaneCostsItsManaTakesItsStatsAndIsRefusedShortOfMana()
 		{
 			StartMatch(() => Deck(2, 5)); // wolves: cost 3
 			Drop(0, 0);
-			Assert.EndsWith(string.Format(FENNOVO_Localization.GetText("no_mana_counter"), 3, 1), LastTooltip());
+			Assert.EndsWith(string.Format(FENNOVO_Localization.GetText("no_mana_counter"), 3, 1), Play.LastTooltip());
 			Assert.Equal((3, -1), (UIBattle.inst.deck.listOfCards.Count, SMem_Battle.player.field.cards[0].id));
 			Drop(0, -1);
 			Drop(0, -1);
@@ -156,7 +150,7 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void ARageSkill_AimedAtTheOtherCard_PowersIt()
+		public void ARageSkillAimedAtTheOtherCardPowersIt()
 		{
 			StartMatch(() => Deck(2, 13)); // wolves: rage, skill cost 3
 			SMem_Battle.player.mp = 6;
@@ -176,30 +170,30 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void ASkillIsRefused_NotReady_ShortOfMana_Silenced_Paralysed()
+		public void ASkillIsRefusedNotReadyShortOfManaSilencedParalysed()
 		{
 			StartMatch(() => Deck(2, 13));
 			SMem_Battle.player.mp = 6;
 			Drop(0, 0);
 			Drop(0, 1);
 			Play.Do("click " + B + "btnSkill0");
-			Assert.EndsWith(FENNOVO_Localization.GetText("card_is_shout_2"), LastTooltip());
+			Assert.EndsWith(FENNOVO_Localization.GetText("card_is_shout_2"), Play.LastTooltip());
 			EndTurn();
 			Play.Do("click " + B + "btnSkill0");
-			Assert.EndsWith(FENNOVO_Localization.GetText("no_mana"), LastTooltip());
+			Assert.EndsWith(FENNOVO_Localization.GetText("no_mana"), Play.LastTooltip());
 			SMem_Battle.player.mp = 6;
 			SMem_Battle.player.field.cards[0].isShutuping = true;
 			SMem_Battle.player.field.cards[1].isParalized = true;
 			Play.Do("click " + B + "btnSkill0");
-			Assert.EndsWith(FENNOVO_Localization.GetText("card_is_shout_1"), LastTooltip());
+			Assert.EndsWith(FENNOVO_Localization.GetText("card_is_shout_1"), Play.LastTooltip());
 			Play.Do("click " + B + "btnSkill1");
-			Assert.EndsWith(FENNOVO_Localization.GetText("card_is_shout_4"), LastTooltip());
+			Assert.EndsWith(FENNOVO_Localization.GetText("card_is_shout_4"), Play.LastTooltip());
 			Assert.Equal(6, SMem_Battle.player.mp);
 			Assert.False(UIBattle.inst.choosingComponent.gameObject.activeSelf);
 		}
 
 		[Fact]
-		public void FireAndParalysis_CountDownAtTheEndOfATurn()
+		public void FireAndParalysisCountDownAtTheEndOfATurn()
 		{
 			StartMatch(() => Deck(2, 13)); // a wolf of 120 health: fire burns a fifth
 			Drop(0, -1);

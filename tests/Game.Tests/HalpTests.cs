@@ -9,7 +9,7 @@ using Xunit;
 namespace Game.Tests
 {
 	/// <summary>Issue 6: first-time guidance, HalpGirl's dialogs, the hint markers and the tutorial battle.</summary>
-	public class HalpTests : IDisposable
+	public class HalpTests
 	{
 		const string Girl = "UI Root/Camera/HalpGirl";
 		const string Menu = "UI Root/Camera/Scenes/MainMenu/";
@@ -24,11 +24,6 @@ namespace Game.Tests
 				Play.Player();
 				SMem_Player.halp = halp;
 			});
-		}
-
-		public void Dispose()
-		{
-			GameCore.playerId = null;
 		}
 
 		/// <summary>Clicks HalpGirl's blocker through the shown dialog: one click finishes a line (read), the next goes on.</summary>
@@ -57,7 +52,7 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void The_chain_runs_from_0_to_10_through_the_dialogs()
+		public void TheChainRunsFrom0To10ThroughTheDialogs()
 		{
 			Start(0);
 			Assert.Equal(Texts(0, 2), Dialog());
@@ -108,7 +103,7 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void While_a_marker_shows_other_buttons_and_Back_do_nothing()
+		public void WhileAMarkerShowsOtherButtonsAndBackDoNothing()
 		{
 			Start(1);
 			Assert.Equal(new[] { "btnFastMatch" }, Marked());
@@ -122,7 +117,7 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void The_tutorial_battle_lets_a_card_be_discarded_only_at_5_placed_at_7_and_the_turn_ended_at_9()
+		public void TheTutorialBattleLetsACardBeDiscardedOnlyAt5PlacedAt7AndTheTurnEndedAt9()
 		{
 			Start(1);
 			Play.Do("click " + Menu + "panelMain/btnFastMatch", "wait 3");

@@ -7,7 +7,7 @@ using Xunit;
 namespace Game.Tests
 {
 	/// <summary>Story and challenge battles from the main menu to their saved results, and the menu's mode buttons by level.</summary>
-	public class ModesTests : IDisposable
+	public class ModesTests
 	{
 		const string Menu = "UI Root/Camera/Scenes/MainMenu/";
 		const string B = "UI Root/Camera/Scenes/Battle/";
@@ -50,25 +50,13 @@ namespace Game.Tests
 			Play.Do("wait 3", "key Escape", "wait 0.5", "send UI Root/Camera/Tooltips OnDialogOk", "wait 1");
 		}
 
-		static string LastTooltip()
-		{
-			List<string> tips = Scene.Labels("UI Root/Camera/Tooltips/simpleTooltip(Clone)");
-			return tips.Count == 0 ? null : tips[tips.Count - 1].Substring(tips[tips.Count - 1].IndexOf(": ") + 2);
-		}
-
 		static bool Arrow(string button)
 		{
 			return Play.Active(Menu + "panelMain/" + button + "/Arrows");
 		}
 
-		public void Dispose()
-		{
-			GameCore.playerId = null;
-			GameCore.listEvents.Clear();
-		}
-
 		[Fact]
-		public void AStoryWin_MovesTheStoryOn()
+		public void AStoryWinMovesTheStoryOn()
 		{
 			Start(10);
 			Play.Do("click " + Menu + "panelMain/btnStory", "wait 1");
@@ -82,7 +70,7 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void AStoryLoss_SetsTheHourWait_AndTheButtonOnlyTellsIt()
+		public void AStoryLossSetsTheHourWaitAndTheButtonOnlyTellsIt()
 		{
 			Start(10);
 			Play.Do("click " + Menu + "panelMain/btnStory", "wait 1", "click " + Story + "btnFight");
@@ -93,17 +81,17 @@ namespace Game.Tests
 			string wait = FENNOVO_Localization.GetText("story_defeated") + " " + STool_Timer.GetTimerTwoValues(SMem_Timer.timerStory.cooldawn, true);
 			Assert.Equal(wait, Play.Label(Story + "lblDescr"));
 			Play.Do("click " + Story + "btnFight", "wait 1");
-			Assert.Equal(wait, LastTooltip());
+			Assert.Equal(wait, Play.LastTooltip());
 			Assert.True(Play.Active(Story));
 		}
 
 		[Fact]
-		public void AChallengeSeries_IsThreeWinsInTurn()
+		public void AChallengeSeriesIsThreeWinsInTurn()
 		{
 			Start(10);
 			Assert.True(Arrow("btnChallange"));
 			Play.Do("click " + Menu + "panelMain/btnChallange", "wait 1", "click " + Chal + "btnChal_2", "wait 1");
-			Assert.Equal(FENNOVO_Localization.GetText("chal_previus"), LastTooltip());
+			Assert.Equal(FENNOVO_Localization.GetText("chal_previus"), Play.LastTooltip());
 			Assert.True(Play.Active(Chal));
 			for (int step = 1; step <= 3; step++)
 			{
@@ -115,13 +103,13 @@ namespace Game.Tests
 			Assert.Equal((4, 8 + 12 + 16), (SMem_BattleTypes.challange_step, SMem_Player.val));
 			Assert.Equal(FENNOVO_Localization.GetText("chal_completed_all"), Play.Label(Chal + "lblDescr"));
 			Play.Do("click " + Chal + "btnChal_3", "wait 1");
-			Assert.Equal(FENNOVO_Localization.GetText("chal_tooltip_passed"), LastTooltip());
+			Assert.Equal(FENNOVO_Localization.GetText("chal_tooltip_passed"), Play.LastTooltip());
 			Play.Do("key Escape", "wait 1");
 			Assert.False(Arrow("btnChallange"));
 		}
 
 		[Fact]
-		public void AChallengeLoss_WaitsAnHour_AndANewSeriesComesWhenTheTimerEnds()
+		public void AChallengeLossWaitsAnHourAndANewSeriesComesWhenTheTimerEnds()
 		{
 			Start(10, () => { SMem_BattleTypes.challange_step = 3; SMem_Timer.timerChallenge.cooldawn = 60; });
 			Play.Do("click " + Menu + "panelMain/btnChallange", "wait 1", "click " + Chal + "btnChal_3");
@@ -143,7 +131,7 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void TheModesOpenByLevel_StoryAt2_QuestsAt5_ChallengeAt10()
+		public void TheModesOpenByLevelStoryAt2QuestsAt5ChallengeAt10()
 		{
 			string[] modes = { "Story", "Quests", "Challange" };
 			int[] opens = { 2, 5, 10 };

@@ -28,13 +28,15 @@ namespace Game.Tests
 			EngineHost.Run(1f);
 		}
 
+		static int players;
+
 		/// <summary>Prefs of a registered English player with the start deck, as NetLogin leaves them; halp 10 skips the guidance;
-		/// offline, so no sync runs.</summary>
+		/// offline, so no sync runs. Each is a new player, so no value SCore_BBox keeps in memory for a player carries over.</summary>
 		public static void Player()
 		{
 			EngineHost.reachability = NetworkReachability.NotReachable;
 			PlayerPrefs.SetInt("LangValue", 2);
-			GameCore.playerId = "bob1";
+			GameCore.playerId = "bob" + ++players;
 			Memory.SMem_Player.InitNewPlayer("bob", 1);
 			Memory.SMem_Player.halp = 10;
 		}
@@ -62,6 +64,13 @@ namespace Game.Tests
 		public static string Tooltips()
 		{
 			return string.Join("\n", Scene.Labels("UI Root/Camera/Tooltips"));
+		}
+
+		/// <summary>The text of the newest simple tooltip, or null.</summary>
+		public static string LastTooltip()
+		{
+			List<string> tips = Scene.Labels("UI Root/Camera/Tooltips/simpleTooltip(Clone)");
+			return tips.Count == 0 ? null : tips[tips.Count - 1].Substring(tips[tips.Count - 1].IndexOf(": ") + 2);
 		}
 
 		public static bool Active(string path)

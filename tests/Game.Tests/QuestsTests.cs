@@ -9,7 +9,7 @@ using Xunit;
 namespace Game.Tests
 {
 	/// <summary>The day's quests: progress from matches, the menu's arrow, the reward paid once; then their counting and renewal.</summary>
-	public class QuestsTests : IDisposable
+	public class QuestsTests
 	{
 		const string Menu = "UI Root/Camera/Scenes/MainMenu/";
 		const string Q = Menu + "panelBattleQuests/";
@@ -36,14 +36,8 @@ namespace Game.Tests
 			return FENNOVO_Localization.GetText(key);
 		}
 
-		public void Dispose()
-		{
-			GameCore.playerId = null;
-			GameCore.listEvents.Clear();
-		}
-
 		[Fact]
-		public void AWonMatch_CompletesTheVictoryQuest_ItsArrowShows_AndItIsPaidOnce()
+		public void AWonMatchCompletesTheVictoryQuestItsArrowShowsAndItIsPaidOnce()
 		{
 			Start(2, 6, 9); // 1 victory, 20 summons, 90 mana
 			Assert.False(Play.Active(Menu + "panelMain/btnQuests/Arrows"));
@@ -71,7 +65,7 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void Progress_CountsOnlyItsQuest_ByIdOrType_AndStopsAtTheSlotsTarget()
+		public void ProgressCountsOnlyItsQuestByIdOrTypeAndStopsAtTheSlotsTarget()
 		{
 			Start(1, 5, 8); // targets 150, 10, 150
 			SMem_Quests.IncrementQuest(SMem_Quests.QuestType.AttackDamageCard, 100);
@@ -87,7 +81,7 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void NewQuests_ComeWhenTheDayEnds_ThreeDifferentOnes_NoneBelowLevel5()
+		public void NewQuestsComeWhenTheDayEndsThreeDifferentOnesNoneBelowLevel5()
 		{
 			Start(0, 0, 0, () => { SMem_Player.lvl = 4; SMem_Timer.timerQuests.cooldawn = 0; });
 			Assert.Equal(0, SMem_Quests.GetId(1));
@@ -101,7 +95,7 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void Ignition_CountsThePlayersCasts_NotTheOpponents()
+		public void IgnitionCountsThePlayersCastsNotTheOpponents()
 		{
 			// Fire dragons on both sides: their skill ignites an enemy card.
 			Start(3, 0, 0, () => { for (int i = 0; i < 30; i++) SMem_Player.SetCard(10, 13, i, true); });

@@ -40,7 +40,7 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void A_booster_charges_its_price_and_adds_six_cards_of_its_rarities()
+		public void ABoosterChargesItsPriceAndAddsSixCardsOfItsRarities()
 		{
 			Player(3000);
 			Shop("btnBossters");
@@ -62,7 +62,7 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void Short_of_gold_crystals_or_orbs_shows_why_and_charges_nothing()
+		public void ShortOfGoldCrystalsOrOrbsShowsWhyAndChargesNothing()
 		{
 			Player(100, () => SMem_Player.gems = 50);
 			Shop("btnBossters");
@@ -81,7 +81,7 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void Resources_start_the_12_hour_wait_and_refuse_during_it()
+		public void ResourcesStartThe12HourWaitAndRefuseDuringIt()
 		{
 			Player(5000);
 			Shop("btnResourses");
@@ -105,7 +105,7 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void Premium_adds_its_time_refuses_past_65_days_without_charging_and_cancels()
+		public void PremiumAddsItsTimeRefusesPast65DaysWithoutChargingAndCancels()
 		{
 			Player(30000);
 			Shop("btnPremium");
@@ -135,7 +135,7 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void Gold_for_money_grants_nothing_unpaid_and_the_pack_when_paid()
+		public void GoldForMoneyGrantsNothingUnpaidAndThePackWhenPaid()
 		{
 			Player(0);
 			Shop("btnGold");
@@ -157,7 +157,7 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void Glory_keys_count_down_to_the_myth_pack_on_the_10th_and_without_one_show_the_glory()
+		public void GloryKeysCountDownToTheMythPackOnThe10thAndWithoutOneShowTheGlory()
 		{
 			Player(0, () => { SMem_Player.keys = 2; SMem_Player.gloryVip = 8; });
 			Assert.Equal("2", Play.Label(Menu + "panelMain/lablKeys"));
@@ -179,7 +179,7 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void A_reward_while_premium_runs_shows_the_banner_and_doubles_all_but_gold()
+		public void ARewardWhilePremiumRunsShowsTheBannerAndDoublesAllButGold()
 		{
 			Player(0, () => SMem_Timer.timerPremium.cooldawn = 3600);
 			// As UIBattle.WinLose ends a won fast match.
@@ -198,7 +198,7 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void The_10th_story_win_chains_level_up_then_its_card_then_the_story_panel()
+		public void The10thStoryWinChainsLevelUpThenItsCardThenTheStoryPanel()
 		{
 			Player(0, () => { SMem_Player.lvl = 2; SMem_BattleTypes.story = 9; });
 			SMem_BattleTypes.match_type = 3;
