@@ -26,26 +26,6 @@ namespace Game.Tests
 			Play.Do("click UI Root/Camera/Scenes/MainMenu/panelMain/btnFastMatch", "wait 3");
 		}
 
-		static void Deck(int id, int lvl)
-		{
-			for (int i = 0; i < 30; i++) SMem_Player.SetCard(id, lvl, i, true);
-		}
-
-		/// <summary>Drags hand card i onto lane 0..3, or onto the discard box with lane -1 (places as example/Scene.cs sets them).</summary>
-		static void Drop(int i, int lane)
-		{
-			string card = B + "anchor/" + UIBattle.inst.deck.listOfCards[i].name;
-			Play.Do("drag " + card + (lane < 0 ? " -240 250" : " " + (-255 + 170 * lane) + " 500"), "wait 0.5");
-		}
-
-		/// <summary>Ends the turn and runs frames until the action queue is empty: the AI has played and the player acts again.</summary>
-		static void EndTurn()
-		{
-			Play.Do("click " + B + "btnNextTurn", "wait 1");
-			for (int i = 0; i < 30 && UI.Battle.ActionsParser.listActions.Count > 0; i++) Play.Do("wait 1");
-		}
-
-
 		[Fact]
 		public void TheAIWinsWhenThePlayerOnlyEndsTurnsAndTheLossRewardLands()
 		{
@@ -58,7 +38,7 @@ namespace Game.Tests
 			Assert.Equal(SpriteCollection.inst.sprAvatars[1], UIBattle.inst.sprAvatarPlayer.sprite2D);
 			Assert.Equal(GCore_Audio.inst.bgBattle, GCore_Audio.sndAudioMain.clip);
 
-			for (int t = 0; t < 20 && SMem_Battle.player.hp > 0; t++) EndTurn();
+			for (int t = 0; t < 20 && SMem_Battle.player.hp > 0; t++) Play.EndTurn();
 			Play.Do("wait 3");
 			Assert.Equal("DEFEAT", Play.Label(Reward + "/objTitle/Title"));
 			Assert.Equal((1, 20, 30, 0), (SMem_Player.val, SMem_Player.gems, SMem_Player.exp, SMem_Player.glory));
@@ -70,13 +50,8 @@ namespace Game.Tests
 		public void AWinPaysDoubledUnderPremiumRaisesTheRatingAndLevelsUp()
 		{
 			// Level-13 hobbits: cost 1, attack 30, they strike on the turn they are placed.
-			StartMatch(() => { Deck(0, 13); SMem_Player.exp = 60; SMem_Timer.timerPremium.cooldawn = 3600; });
-			for (int t = 0; t < 15 && SMem_Battle.target.hp > 0 && SMem_Battle.player.hp > 0; t++)
-			{
-				for (int lane = 0; lane < 4; lane++)
-					if (SMem_Battle.player.field.cards[lane].id < 0 && SMem_Battle.player.mp > 0 && UIBattle.inst.deck.listOfCards.Count > 0) Drop(0, lane);
-				EndTurn();
-			}
+			StartMatch(() => { Play.Deck(0, 13); SMem_Player.exp = 60; SMem_Timer.timerPremium.cooldawn = 3600; });
+			Play.PlayOut();
 			Play.Do("wait 3");
 			Assert.Equal("VICTORY", Play.Label(Reward + "/objTitle/Title"));
 			Assert.True(Play.Active(Reward + "/objPremium"));
@@ -123,14 +98,14 @@ namespace Game.Tests
 		[Fact]
 		public void ACardOnALaneCostsItsManaTakesItsStatsAndIsRefusedShortOfMana()
 		{
-			StartMatch(() => Deck(2, 5)); // wolves: cost 3
-			Drop(0, 0);
+			StartMatch(() => Play.Deck(2, 5)); // wolves: cost 3
+			Play.Drop(0, 0);
 			Assert.EndsWith(string.Format(FENNOVO_Localization.GetText("no_mana_counter"), 3, 1), Play.LastTooltip());
 			Assert.Equal((3, -1), (UIBattle.inst.deck.listOfCards.Count, SMem_Battle.player.field.cards[0].id));
-			Drop(0, -1);
-			Drop(0, -1);
+			Play.Drop(0, -1);
+			Play.Drop(0, -1);
 			Assert.Equal("3", Play.Label(B + "labelMpPlayer"));
-			Drop(0, 1);
+			Play.Drop(0, 1);
 			Assert.Equal("0", Play.Label(B + "labelMpPlayer"));
 			Assert.Equal(SConst_Cards.cardsList[2].getAttack(5).ToString(), Play.Label(B + "objAnchors1/Card_2/labelAttack"));
 			Assert.Equal(SConst_Cards.cardsList[2].getHealth(5), SMem_Battle.player.field.cards[1].hp);
@@ -144,7 +119,7 @@ namespace Game.Tests
 			for (int t = 0; t < 5; t++)
 			{
 				mana += Play.Label(B + "labelMpPlayer");
-				EndTurn();
+				Play.EndTurn();
 			}
 			Assert.Equal("11223", mana);
 		}
@@ -152,13 +127,13 @@ namespace Game.Tests
 		[Fact]
 		public void ARageSkillAimedAtTheOtherCardPowersIt()
 		{
-			StartMatch(() => Deck(2, 13)); // wolves: rage, skill cost 3
+			StartMatch(() => Play.Deck(2, 13)); // wolves: rage, skill cost 3
 			SMem_Battle.player.mp = 6;
-			Drop(0, 0);
-			Drop(0, 1);
-			EndTurn();
-			Drop(0, -1);
-			Drop(0, -1);
+			Play.Drop(0, 0);
+			Play.Drop(0, 1);
+			Play.EndTurn();
+			Play.Drop(0, -1);
+			Play.Drop(0, -1);
 			Play.Do("click " + B + "btnSkill0");
 			Transform aim = UIBattle.inst.choosingComponent.transform;
 			Assert.True(aim.gameObject.activeSelf);
@@ -172,13 +147,13 @@ namespace Game.Tests
 		[Fact]
 		public void ASkillIsRefusedNotReadyShortOfManaSilencedParalysed()
 		{
-			StartMatch(() => Deck(2, 13));
+			StartMatch(() => Play.Deck(2, 13));
 			SMem_Battle.player.mp = 6;
-			Drop(0, 0);
-			Drop(0, 1);
+			Play.Drop(0, 0);
+			Play.Drop(0, 1);
 			Play.Do("click " + B + "btnSkill0");
 			Assert.EndsWith(FENNOVO_Localization.GetText("card_is_shout_2"), Play.LastTooltip());
-			EndTurn();
+			Play.EndTurn();
 			Play.Do("click " + B + "btnSkill0");
 			Assert.EndsWith(FENNOVO_Localization.GetText("no_mana"), Play.LastTooltip());
 			SMem_Battle.player.mp = 6;
@@ -195,11 +170,11 @@ namespace Game.Tests
 		[Fact]
 		public void FireAndParalysisCountDownAtTheEndOfATurn()
 		{
-			StartMatch(() => Deck(2, 13)); // a wolf of 120 health: fire burns a fifth
-			Drop(0, -1);
-			Drop(0, -1);
-			Drop(0, 0);
-			EndTurn();
+			StartMatch(() => Play.Deck(2, 13)); // a wolf of 120 health: fire burns a fifth
+			Play.Drop(0, -1);
+			Play.Drop(0, -1);
+			Play.Drop(0, 0);
+			Play.EndTurn();
 			SMem_Battle.CardStats wolf = SMem_Battle.player.field.cards[0];
 			wolf.isFired = true;
 			wolf.isParalized = true;

@@ -20,7 +20,6 @@ namespace Game.Tests
 		{
 			Play.Start(() =>
 			{
-				EngineHost.reachability = NetworkReachability.NotReachable;
 				Play.Player();
 				SMem_Player.halp = halp;
 			});

@@ -1,7 +1,5 @@
 using System;
-using System.Collections.Generic;
 using Memory;
-using UI;
 using Xunit;
 
 namespace Game.Tests
@@ -10,7 +8,6 @@ namespace Game.Tests
 	public class ModesTests
 	{
 		const string Menu = "UI Root/Camera/Scenes/MainMenu/";
-		const string B = "UI Root/Camera/Scenes/Battle/";
 		const string Story = Menu + "panelBattleStory/";
 		const string Chal = Menu + "panelBattleChallenge/";
 
@@ -21,8 +18,7 @@ namespace Game.Tests
 			{
 				Play.Player();
 				SMem_Player.lvl = lvl;
-				SMem_Timer.timerSyncAuto.cooldawn = 3600;
-				for (int i = 0; i < 30; i++) SMem_Player.SetCard(0, 13, i, true);
+				Play.Deck(0, 13);
 				prefs?.Invoke();
 			});
 		}
@@ -31,14 +27,7 @@ namespace Game.Tests
 		internal static void Win()
 		{
 			Play.Do("wait 3");
-			for (int t = 0; t < 15 && SMem_Battle.target.hp > 0 && SMem_Battle.player.hp > 0; t++)
-			{
-				for (int lane = 0; lane < 4; lane++)
-					if (SMem_Battle.player.field.cards[lane].id < 0 && SMem_Battle.player.mp > 0 && UIBattle.inst.deck.listOfCards.Count > 0)
-						Play.Do("drag " + B + "anchor/" + UIBattle.inst.deck.listOfCards[0].name + " " + (-255 + 170 * lane) + " 500", "wait 0.5");
-				Play.Do("click " + B + "btnNextTurn", "wait 1");
-				for (int i = 0; i < 30 && UI.Battle.ActionsParser.listActions.Count > 0; i++) Play.Do("wait 1");
-			}
+			Play.PlayOut();
 			Play.Do("wait 3");
 			Assert.Equal("VICTORY", Play.Label("UI Root/Camera/Scenes/Reward/objTitle/Title"));
 			Play.Do("click UI Root/Camera/Scenes/Reward/btnPickUp", "wait 1");

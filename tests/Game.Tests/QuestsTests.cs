@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using Core.Global;
 using Memory;
-using UI;
 using UI.Battle;
 using Xunit;
 
@@ -98,15 +97,12 @@ namespace Game.Tests
 		public void IgnitionCountsThePlayersCastsNotTheOpponents()
 		{
 			// Fire dragons on both sides: their skill ignites an enemy card.
-			Start(3, 0, 0, () => { for (int i = 0; i < 30; i++) SMem_Player.SetCard(10, 13, i, true); });
+			Start(3, 0, 0, () => Play.Deck(10, 13));
 			Play.Do("click " + Menu + "panelMain/btnFastMatch", "wait 3");
 			for (int i = 0; i < 30; i++) SCore_BBox.SetInt("B_TARG_" + i, 10 * 100 + 13);
-			Play.Do("drag " + B + "anchor/" + UIBattle.inst.deck.listOfCards[0].name + " -255 500", "wait 0.5");
-			for (int t = 0; t < 2; t++)
-			{
-				Play.Do("click " + B + "btnNextTurn", "wait 1");
-				for (int i = 0; i < 30 && ActionsParser.listActions.Count > 0; i++) Play.Do("wait 1");
-			}
+			Play.Drop(0, 0);
+			Play.EndTurn();
+			Play.EndTurn();
 			int lane = Array.FindIndex(SMem_Battle.target.field.cards, c => c.id == 10 && c.actionStat == 2);
 			SMem_Battle.target.mp = SMem_Battle.player.mp = 10;
 			// The opponent's cast, queued as the AI queues it (S_BATTLE_AI_Skills.InitSkill).
