@@ -16,9 +16,7 @@ public class JSONObject
 
 	public Type type = Type.NULL;
 	public string str;
-	public float n;
 	public long i;
-	public bool b;
 
 	JsonElement element;
 
@@ -56,20 +54,17 @@ public class JSONObject
 				break;
 			case JsonValueKind.Number:
 				type = Type.NUMBER;
-				n = (float)e.GetDouble();
-				i = e.TryGetInt64(out long l) ? l : (long)n;
+				i = e.TryGetInt64(out long l) ? l : (long)e.GetDouble();
 				break;
 			case JsonValueKind.True:
 			case JsonValueKind.False:
 				type = Type.BOOL;
-				b = e.GetBoolean();
 				break;
 		}
 	}
 
 	public bool IsNumber { get { return type == Type.NUMBER; } }
 	public bool IsString { get { return type == Type.STRING; } }
-	public bool IsNull { get { return type == Type.NULL; } }
 
 	public bool HasField(string name)
 	{
@@ -81,10 +76,5 @@ public class JSONObject
 	{
 		JsonElement e;
 		return type == Type.OBJECT && element.TryGetProperty(name, out e) ? new JSONObject(e) : null;
-	}
-
-	public override string ToString()
-	{
-		return type == Type.NULL ? "null" : element.GetRawText();
 	}
 }

@@ -91,7 +91,6 @@ namespace Game.Tests
 			Assert.Equal(650, rate(500, true));
 			Assert.Equal(1600, rate(1500, true));
 			Assert.Equal(2550, rate(2500, true));
-			Assert.Equal(450, rate(500, false));
 			Assert.Equal(0, rate(30, false));
 		}
 

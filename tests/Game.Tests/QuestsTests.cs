@@ -114,6 +114,16 @@ namespace Game.Tests
 			Play.Do("click " + B + "btnSkill0", "send " + B + "choosingComponent ChoosePos_" + lane, "wait 1.5");
 			Assert.True(SMem_Battle.target.field.cards[lane].isFired);
 			Assert.Equal(1, SMem_Quests.GetProgress(1));
+
+			// A fire-attack card's hit: the opponent's counts nothing, the player's counts (ActionsParser.CardAttack).
+			Assert.Equal(0, lane);
+			SMem_Battle.target.field.cards[0].id = SMem_Battle.player.field.cards[0].id = 4;
+			ActionsParser.listActions.Add("AT0");
+			Play.Do("wait 1.5");
+			Assert.Equal(1, SMem_Quests.GetProgress(1));
+			ActionsParser.listActions.Add("AP0");
+			Play.Do("wait 1.5");
+			Assert.Equal(2, SMem_Quests.GetProgress(1));
 		}
 	}
 }

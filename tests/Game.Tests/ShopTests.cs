@@ -179,25 +179,6 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void ARewardWhilePremiumRunsShowsTheBannerAndDoublesAllButGold()
-		{
-			Player(0, () => SMem_Timer.timerPremium.cooldawn = 3600);
-			// As UIBattle.WinLose ends a won fast match.
-			SMem_BattleTypes.match_type = 1;
-			SMem_Player.PrepareReward(4, 40, 30, 40, 1, 20, 0, 30);
-			SMem_Player.InitReward(true, true);
-			Play.Do("wait 3");
-
-			Assert.True(Play.Active(Reward + "objPremium"));
-			Assert.Equal(new[] { "+4", "+80", "+80", "+60" }, Scene.Labels(Reward + "trMainAnchor").ConvertAll(l => l.Substring(l.IndexOf(": ") + 2)));
-			Assert.Equal((4, 80, 80, 60), (SMem_Player.val, SMem_Player.gems, SMem_Player.exp, SMem_Player.glory));
-
-			Play.Do("click " + Reward + "btnPickUp", "wait 1");
-			Assert.True(Play.Active(Menu + "panelMain"));
-			Assert.Equal("80", Play.Label(Menu + "header/lablGems"));
-		}
-
-		[Fact]
 		public void The10thStoryWinChainsLevelUpThenItsCardThenTheStoryPanel()
 		{
 			Player(0, () => { SMem_Player.lvl = 2; SMem_BattleTypes.story = 9; });

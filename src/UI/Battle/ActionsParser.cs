@@ -511,7 +511,7 @@ namespace UI.Battle {
                             }
                         }
                     } else if (myCAT == SConst_Cards.CardAbilityType.FireNeighborWhenAttack) {
-                        SMem_Quests.IncrementQuest(SMem_Quests.QuestType.FireCard, 1);
+                        if (isPlayerCard) SMem_Quests.IncrementQuest(SMem_Quests.QuestType.FireCard, 1);
                         SMem_Battle.GetPlayer(!isPlayerCard).field.cards[num].isFired = true;
                     }
                     // Ability side effects are applied before the main hit, so fire is set on the

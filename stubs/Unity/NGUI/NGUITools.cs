@@ -55,9 +55,7 @@ public static class NGUIText
 {
 	public enum Alignment
 	{
-		Automatic,
 		Left,
 		Center,
-		Right,
 	}
 }

@@ -10,7 +10,6 @@ namespace Assets.SimpleAndroidNotifications
 	{
 		public class Scheduled
 		{
-			public int id;
 			public DateTime due;
 			public string title;
 			public string message;
@@ -18,22 +17,17 @@ namespace Assets.SimpleAndroidNotifications
 
 		// Pending notifications, in the order sent.
 		public static List<Scheduled> scheduled = new List<Scheduled>();
-		// How many times CancelAll ran.
-		public static int cancelCount;
-
 		static int lastId;
 
 		public static int SendWithAppIcon(TimeSpan delay, string title, string message, Color smallIconColor, NotificationIcon smallIcon = NotificationIcon.Bell)
 		{
-			Scheduled s = new Scheduled { id = ++lastId, due = DateTime.Now + delay, title = title, message = message };
-			scheduled.Add(s);
-			return s.id;
+			scheduled.Add(new Scheduled { due = DateTime.Now + delay, title = title, message = message });
+			return ++lastId;
 		}
 
 		public static void CancelAll()
 		{
 			scheduled.Clear();
-			cancelCount++;
 		}
 	}
 }

@@ -39,7 +39,7 @@ namespace UnityEngine
 
 	public sealed class BoxCollider2D : Collider2D
 	{
-		[SerializeField] Vector2 sizeValue = Vector2.one;
+		[SerializeField] Vector2 sizeValue = new Vector2(1f, 1f);
 		public Vector2 size { get { return sizeValue; } set { sizeValue = value; } }
 	}
 

@@ -12,7 +12,6 @@ namespace UnityEngine
 		internal bool activeValue = true;
 		readonly Transform transformValue;
 
-		public GameObject() : this("New Game Object") { }
 		public GameObject(string name)
 		{
 			this.name = name;

@@ -44,7 +44,6 @@ namespace UnityEngine
 		public static int GetInt(string key) { return GetInt(key, 0); }
 		public static int GetInt(string key, int defaultValue) { int v; return S.ints.TryGetValue(key, out v) ? v : defaultValue; }
 		public static void SetFloat(string key, float value) { Remove(key); S.floats[key] = value; Changed(); }
-		public static float GetFloat(string key) { return GetFloat(key, 0f); }
 		public static float GetFloat(string key, float defaultValue) { float v; return S.floats.TryGetValue(key, out v) ? v : defaultValue; }
 		public static void SetString(string key, string value) { Remove(key); S.strings[key] = value ?? ""; Changed(); }
 		public static string GetString(string key) { return GetString(key, ""); }

@@ -12,8 +12,6 @@ namespace UnityEngine
 
 		/// <summary>The host's fixed frame step.</summary>
 		public static float deltaTime { get { return EngineHost.frameStep; } }
-		/// <summary>Game time: the sum of the frame steps so far.</summary>
-		public static float time { get { return (float)EngineHost.clock; } }
 		public static float realtimeSinceStartup { get { return (float)watch.Elapsed.TotalSeconds; } }
 	}
 
@@ -25,11 +23,7 @@ namespace UnityEngine
 
 	public enum KeyCode
 	{
-		None = 0, Backspace = 8, Tab = 9, Return = 13, Escape = 27, Space = 32,
-		Alpha0 = 48, Alpha1, Alpha2, Alpha3, Alpha4, Alpha5, Alpha6, Alpha7, Alpha8, Alpha9,
-		A = 97, B, C, D, E, F, G, H, I, J, K, L, M, N, O, P, Q, R, S, T, U, V, W, X, Y, Z,
-		Delete = 127,
-		F1 = 282, F2, F3, F4, F5, F6, F7, F8, F9, F10, F11, F12,
+		Escape = 27, C = 99, E = 101, F, G, H, K = 107, L, O = 111, Q = 113, T = 116, U, V, W, Y = 121, Delete = 127, F5 = 286, F6,
 	}
 
 	public static class Debug
@@ -40,7 +34,7 @@ namespace UnityEngine
 		public static void LogError(object message) { if (EngineHost.logToConsole) Console.WriteLine("Error: " + message); }
 	}
 
-	public enum RuntimePlatform { OSXEditor = 0, OSXPlayer = 1, WindowsPlayer = 2, WindowsEditor = 7, IPhonePlayer = 8, Android = 11, LinuxPlayer = 13, LinuxEditor = 16 }
+	public enum RuntimePlatform { OSXPlayer = 1, WindowsEditor = 7, IPhonePlayer = 8, LinuxPlayer = 13 }
 
 	public enum SystemLanguage
 	{

@@ -1,6 +1,7 @@
 // Stand-in for UnityEngine.WWW and WWWForm: real HTTP through one HttpClient, started at construction on a
 // background task. A URL starting with a key of EngineHost.urlMap has that prefix replaced first. The game clock runs
 // faster than real time, so isDone waits (up to 5 s) for the answer: a local server's reply ends within the polling frame.
+// With EngineHost.reachability NotReachable (no connection, as on a phone) nothing is sent and the request fails.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -24,6 +25,13 @@ namespace UnityEngine
 		{
 			foreach (KeyValuePair<string, string> p in EngineHost.urlMap)
 				if (url.StartsWith(p.Key, StringComparison.Ordinal)) { url = p.Value + url.Substring(p.Key.Length); break; }
+			if (EngineHost.reachability == NetworkReachability.NotReachable)
+			{
+				errorText = "Cannot resolve destination host";
+				done = true;
+				request = Task.CompletedTask;
+				return;
+			}
 			request = Task.Run(async () =>
 			{
 				try
