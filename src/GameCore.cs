@@ -187,8 +187,7 @@ public class GameCore : MonoBehaviour {
 	}
 
 	public static string nativeGetReferral(){
-		AndroidJavaClass obj = new AndroidJavaClass("com.example.unityplugin.OurReceiver");
-
+		using (AndroidJavaClass obj = new AndroidJavaClass("com.example.unityplugin.OurReceiver"))
 		return obj.CallStatic<string>("ReturnString");
 	}
 

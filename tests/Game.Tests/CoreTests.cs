@@ -1,4 +1,5 @@
 using System;
+using System.Reflection;
 using Core.Global;
 using Xunit;
 
@@ -24,6 +25,25 @@ namespace Game.Tests
 			Assert.Equal(-1234, SCore_BBox.GetInt("PGL"));
 			Assert.Equal(4321, SCore_BBox.GetInt("PEX"));
 			Assert.Equal(date, SCore_BBox.GetDate("PDT"));
+		}
+
+		[Fact]
+		public void BBoxKeepsLargeValuesAndReadsThemInANewSession()
+		{
+			Play.Start();
+			SCore_BBox.GenerateKey("alice1");
+			SCore_BBox.SetInt("PGL", 1000000);
+			SCore_BBox.SetInt("PGM", -1000000);
+			Assert.Equal(1000000, SCore_BBox.GetInt("PGL"));
+			Assert.Equal(-1000000, SCore_BBox.GetInt("PGM"));
+
+			// A new session: the key is not loaded yet, as in a new process.
+			foreach (string f in new[] { "isAwaked", "keytag", "keyval" })
+			{
+				FieldInfo field = typeof(SCore_BBox).GetField(f, BindingFlags.NonPublic | BindingFlags.Static);
+				field.SetValue(null, field.FieldType.IsValueType ? Activator.CreateInstance(field.FieldType) : null);
+			}
+			Assert.Equal(1000000, SCore_BBox.GetInt("PGL"));
 		}
 	}
 }

@@ -20,9 +20,8 @@ namespace Core.Consts
         {
             get
             {
-                // At high levels the float power becomes very large, so an int cast near level 100
-                // can overflow.
-                return (int)(expStart * Mathf.Pow(expGrading, Memory.SMem_Player.lvl));
+                // From level 93 the curve passes the int range, so it is held at int.MaxValue.
+                return (int)Math.Min((double)(expStart * Mathf.Pow(expGrading, Memory.SMem_Player.lvl)), int.MaxValue);
             }
         }
 
@@ -33,7 +32,7 @@ namespace Core.Consts
         {
             get
             {
-                return (int)(expStart * Mathf.Pow(expGrading, Memory.SMem_Player.lvl_l));
+                return (int)Math.Min((double)(expStart * Mathf.Pow(expGrading, Memory.SMem_Player.lvl_l)), int.MaxValue);
             }
         }
 

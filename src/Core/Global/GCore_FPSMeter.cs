@@ -143,8 +143,8 @@ namespace Core.Global
 			}
 
 			#region Fps
-			// A zero deltaTime would give an infinite sample, which would then enter the average.
-			float fpsNow=1/Time.deltaTime;
+			// Real frame time, so a paused time scale gives no infinite sample.
+			float fpsNow=1/Time.unscaledDeltaTime;
 			listOfMeters.Add(fpsNow);
 			float m;
 			if (Application.platform==RuntimePlatform.WindowsEditor)
@@ -162,7 +162,7 @@ namespace Core.Global
 			{
 				meter=m;
 			}
-			totalTime+=Time.deltaTime;
+			totalTime+=Time.unscaledDeltaTime;
 			// Once per second the label shows the mean of per-frame fps, not frames divided by
 			// time. The buffer is cleared so each second stands alone.
 			if (totalTime>=1)

@@ -152,13 +152,13 @@ namespace Core.Global
         private static string sval;
         /// <summary>
         /// Caches the plain value, then stores val × keyval × 10, plus a random multiple of the
-        /// next power of ten and a final digit of 5–9 for non-negative values or 1–4 for negative
-        /// ones.
+        /// next power of ten (at most 1,000,000,000, so the sum stays an int) and a final digit
+        /// of 5–9 for non-negative values or 1–4 for negative ones.
         /// </summary>
         public static void SetInt(string key, int val)
         {
-            key += keytag;
 			AwakeKey();
+            key += keytag;
             if (dInt.ContainsKey(key))
             {
                 dInt[key] = val;
@@ -170,12 +170,12 @@ namespace Core.Global
             if (val < 0)
             {                
                 val *= -keyval * 10;
-                val += NGUITools.RandomRange(1, 9) * GetIntLength(val) + NGUITools.RandomRange(1, 4);
+                val += (int)Math.Min(NGUITools.RandomRange(1, 9) * GetIntLength(val), 1000000000) + NGUITools.RandomRange(1, 4);
             }
             else
             {
                 val *= keyval * 10;
-                val += NGUITools.RandomRange(1, 9) * GetIntLength(val) + NGUITools.RandomRange(5, 9);
+                val += (int)Math.Min(NGUITools.RandomRange(1, 9) * GetIntLength(val), 1000000000) + NGUITools.RandomRange(5, 9);
             }
             PlayerPrefs.SetInt(key, val);
         }
@@ -189,12 +189,12 @@ namespace Core.Global
         /// </summary>
         public static int GetInt(string key, bool isLocal)
         {
+			AwakeKey();
             key += keytag;
             if ((isLocal) && (dInt.ContainsKey(key)))
             {
                 return dInt[key];
             }
-			AwakeKey();
             if (!PlayerPrefs.HasKey(key))
             {
                 // Missing keys read as 0.
@@ -203,7 +203,7 @@ namespace Core.Global
             int val = PlayerPrefs.GetInt(key);
             // Strips the random leading part, keeps the last digit as the sign flag, and divides
             // by the scale to restore the original value.
-            val %= GetIntLength(val) / 10;
+            val %= (int)(GetIntLength(val) / 10);
             int opr = val % 10;
             val /= keyval * 10;
             if (opr < 5)
@@ -224,6 +224,7 @@ namespace Core.Global
 
         public static void ClearKey(string key)
         {
+			AwakeKey();
             key += keytag;
             PlayerPrefs.DeleteKey(key);
         }
@@ -265,11 +266,13 @@ namespace Core.Global
 
         public static void SetString(string key, string val)
         {
+			AwakeKey();
             key += keytag;
             PlayerPrefs.SetString(key, val);
         }
         public static string GetString(string key, bool isLocal)
         {
+			AwakeKey();
             key += keytag;
             return PlayerPrefs.GetString(key, string.Empty);
         }
@@ -286,6 +289,7 @@ namespace Core.Global
         /// </summary>
         public static void SetDate(string key, DateTime dt)
         {
+			AwakeKey();
             key += keytag;
             TimeSpan tms = dt - new DateTime(1970, 1, 1, 0, 0, 0);
             SetInt(key + "_d", (int)tms.TotalDays);
@@ -305,6 +309,7 @@ namespace Core.Global
         }
         public static DateTime GetDate(string key, bool isLocal)
         {
+			AwakeKey();
             key += keytag;
             if ((isLocal) && (dDate.ContainsKey(key)))
             {
@@ -334,6 +339,7 @@ namespace Core.Global
         /// <param name="keys">Ключи для записи</param>
         public static string PrepareData(string folder, params string[] keys)
         {        
+			AwakeKey();
             string result = string.Empty;
             for (int i = 0; i < keys.Length; i++)
             {
@@ -427,12 +433,12 @@ namespace Core.Global
             return r;
         }
         /// <summary>
-        /// Smallest power of ten above val, for example 10 for 7 and 1000 for 640; returns 0 for
-        /// values of 2,000,000,000 or more.
+        /// Smallest power of ten above val, for example 10 for 7, 1000 for 640 and 10,000,000,000
+        /// for values of 1,000,000,000 or more.
         /// </summary>
-        private static int GetIntLength(int val)
+        private static long GetIntLength(int val)
         {
-            for (int i = 10; i < 2000000000; i *= 10)
+            for (long i = 10; i <= 10000000000; i *= 10)
             {
                 if (val < i)
                 {
@@ -513,6 +519,7 @@ namespace Core.Global
         /// </summary>
         public static void LoadFromServer(string prm, int vl)
         {
+			AwakeKey();
             PlayerPrefs.SetInt(prm + keytag, vl);
         }
 

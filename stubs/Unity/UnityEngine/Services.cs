@@ -12,6 +12,8 @@ namespace UnityEngine
 
 		/// <summary>The host's fixed frame step.</summary>
 		public static float deltaTime { get { return EngineHost.frameStep; } }
+		/// <summary>Time.timeScale is never set here, so the same fixed step.</summary>
+		public static float unscaledDeltaTime { get { return EngineHost.frameStep; } }
 		public static float realtimeSinceStartup { get { return (float)watch.Elapsed.TotalSeconds; } }
 	}
 
@@ -102,9 +104,11 @@ namespace UnityEngine
 		}
 	}
 
-	public class AndroidJavaObject
+	public class AndroidJavaObject : IDisposable
 	{
 		public AndroidJavaObject(string className, params object[] args) { }
+
+		public void Dispose() { }
 
 		/// <summary>No Java here: a string result is empty (no referral), anything else the default.</summary>
 		public ReturnType CallStatic<ReturnType>(string methodName, params object[] args)
