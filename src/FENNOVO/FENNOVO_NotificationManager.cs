@@ -109,7 +109,7 @@ namespace FENNOVO
 			isAwaked = true;
 			var mtag = PlayerPrefs.GetString (str_prefix + str_posfix_tag , null);
 			if (!string.IsNullOrEmpty (mtag)) {
-				var tag = mtag.Split('_');
+				var tag = mtag.Split('|');
 				foreach (var v in tag) {
 					nlist.Add (new Notification (v));
 				}
@@ -119,7 +119,7 @@ namespace FENNOVO
 
 			Assets.SimpleAndroidNotifications.NotificationManager.CancelAll ();
 
-			if (nlist.Count <= 0)return;
+			if (nlist.Count <= 0){SaveTags ();return;}
 			for (int i = nlist.Count - 1; i >= 0; --i) {
 				var dif = nlist[i].time.Subtract(DateTime.Now);
 				var dif_sec = (int)dif.TotalSeconds;
@@ -152,7 +152,7 @@ namespace FENNOVO
 		static void SaveTags(){
 			var sb = string.Empty;
 			foreach (var v in nlist) {
-				if (!string.IsNullOrEmpty(sb))sb += "_";
+				if (!string.IsNullOrEmpty(sb))sb += "|";
 				sb += v.tag;
 			}
 			PlayerPrefs.SetString(str_prefix + str_posfix_tag, sb);

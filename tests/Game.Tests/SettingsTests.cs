@@ -1,6 +1,8 @@
 using System;
+using System.Reflection;
 using Assets.SimpleAndroidNotifications;
 using Core.Global;
+using FENNOVO;
 using Memory;
 using UnityEngine;
 using Xunit;
@@ -48,6 +50,29 @@ namespace Game.Tests
 			NotificationManager.Scheduled n = NotificationManager.scheduled.Find(s => s.message == text);
 			Assert.Equal(at.Date.AddDays(days).AddHours(dueHour).AddMinutes(dueMin), n.due, TimeSpan.FromMinutes(1));
 			Assert.Equal(text, PlayerPrefs.GetString("Notification_main_text"));
+		}
+
+		// After a restart the saved tags bring back a notification whose tag holds "_", and not one cancelled last.
+		[Fact]
+		public void NotificationsAfterRestartAsSaved()
+		{
+			Play.Start(Play.Player);
+			FENNOVO_NotificationManager.InitNotification("day_bonus", 600, "Bonus");
+			Restart();
+			Assert.Contains(NotificationManager.scheduled, s => s.message == "Bonus");
+			FENNOVO_NotificationManager.InitNotification("main", 0, "");
+			FENNOVO_NotificationManager.InitNotification("day_bonus", 0, "");
+			Restart();
+			Assert.Empty(NotificationManager.scheduled);
+		}
+
+		/// <summary>As a new process: the manager's statics start empty, then it loads the saved tags and schedules them.</summary>
+		static void Restart()
+		{
+			Type t = typeof(FENNOVO_NotificationManager);
+			t.GetField("isAwaked", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
+			((System.Collections.IList)t.GetField("nlist", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null)).Clear();
+			FENNOVO_NotificationManager.DebugList();
 		}
 	}
 }
