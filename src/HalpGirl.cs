@@ -144,7 +144,7 @@ public class HalpGirl : MonoBehaviour
 
     void UpdateText ()
     {
-        if (timer >= speedText)
+        if (timer >= speedText && !string.IsNullOrEmpty (currenText))
         {
             // Subtracting, not resetting to zero, carries the leftover time over to the next
             // character.

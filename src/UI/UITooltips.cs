@@ -25,9 +25,7 @@ namespace UI
             {
                 if (instValue == null)
                 {
-                    // FindObjectOfType returns only active objects, so this is null while the
-                    // tooltip object is inactive.
-                    instValue = FindObjectOfType<UITooltips>();
+                    instValue = GameObject.Find("/UI Root/Camera/Tooltips").GetComponent<UITooltips>();
                 }
                 return instValue;
             }
