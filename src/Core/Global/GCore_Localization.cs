@@ -56,12 +56,15 @@ namespace Core.Global
 			WWW w = new WWW ( string.Format("https://docs.google.com/spreadsheets/d/{0}/export?format=csv&id=KEY&gid={1}", googleSpreadshitKey, googleSpreadshitGid));
 
 			// Polls every 0.2 s instead of every frame until the request completes. A failed
-			// request still ends with isDone true, and its text goes to the generator unchecked.
+			// request also ends with isDone true, so its error is checked before generating.
 			while (!w.isDone)
 				yield return new WaitForSeconds (0.2f);
 
 			Debug.Log ("www csv = " + w.text);
-			GenerateLocalizationFile (w.text);
+			if (w.error != null)
+				Debug.LogError ("GCore_Localization: " + w.error);
+			else
+				GenerateLocalizationFile (w.text);
 
 			yield break;
 		}
@@ -75,7 +78,7 @@ namespace Core.Global
 
 			///// CSV FORMAT TO MASSIVE
 
-			string[] rows = csvValue.Split('\n');
+			string[] rows = csvValue.TrimEnd('\r','\n').Split('\n');
 			// The column count comes from a plain comma split of the header row, so language names
 			// must contain no commas or quotes.
 			int maxi = rows[0].Split(',').Length;
@@ -163,7 +166,7 @@ namespace Core.Global
 			// Written last so the enum and the array refer to the class names just generated.
 			GenerateMainClass (val, maxj, maxs);
 
-			Debug.LogError ("GCore_Localization: file generation success");
+			Debug.Log ("GCore_Localization: file generation success");
 		}
 
 		void GenerateParentClass()
