@@ -17,15 +17,13 @@ namespace Locals
         /// key, including among the long a1 to a251 run, throws ArgumentException before the object
         /// is usable. These a-keys all share one value. Their numbering starts at 1 and ends at
         /// 251, so a caller that forms "a" plus an index has to stay inside that range or the
-        /// indexer throws KeyNotFoundException. The template for "main_no" holds {0} and {1},
-        /// unlike the plain "main_no" in Localization_china. A caller that formats it needs two
-        /// arguments, and reading it raw shows the braces as literal text.
+        /// indexer throws KeyNotFoundException.
         /// </summary>
         private Dictionary<string, string> val = new Dictionary<string, string>()
         {
 
             {"main_yes" , "是"},
-            {"main_no" , "没有 {0} and {1}"},
+            {"main_no" , "没有"},
             {"main_newGame" , "新游戏"},
             {"settings_volume" , "卷"},
             {"settings_volume_background" , "背景音乐"},

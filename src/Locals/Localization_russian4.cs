@@ -22,10 +22,7 @@ namespace Locals
             // below.
             Dictionary<string, string> DD = new Dictionary<string, string>();
             DD.Add("main_yes", "Да");
-            // This value carries composite-format slots {0} and {1}. Passing it to string.Format
-            // with fewer than two arguments throws FormatException. Shown without formatting, the
-            // braces appear literally on screen.
-            DD.Add("main_no", "Нет {0} и {1}");
+            DD.Add("main_no", "Нет");
             DD.Add("main_newGame", "Новая игра");
             DD.Add("settings_volume", "Громкость");
             DD.Add("settings_volume_background", "Фоновая музыка");

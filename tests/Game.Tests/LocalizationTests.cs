@@ -79,5 +79,13 @@ namespace Game.Tests
 		{
 			Assert.Empty(Generate("key,english\r\nok,OK", "ab"));
 		}
+
+		/// <summary>The second Chinese and Russian tables hold the same plain "no" as the main tables of their language.</summary>
+		[Fact]
+		public void SecondTablesSayPlainNo()
+		{
+			Assert.Equal(new Locals.Localization_china().D["main_no"], new Locals.Localization_china2().D["main_no"]);
+			Assert.Equal(new Locals.Localization_russian().D["main_no"], new Locals.Localization_russian4().D["main_no"]);
+		}
 	}
 }
