@@ -51,6 +51,10 @@ namespace Game.Tests
 			Play.Start(() => { Play.Player(); UnityEngine.PlayerPrefs.SetInt("LangValue", 5); });
 			Play.Do("key Escape", "wait 1", "click " + scenes + "MainMenu/panelSettings/btnLang", "wait 1");
 			Assert.Equal("Scegli la lingua\\n<Italiano>", Play.Label(scenes + "Lang/title"));
+
+			Play.Start(() => { Play.Player(); UnityEngine.PlayerPrefs.SetInt("LangValue", 3); });
+			Play.Do("key Escape", "wait 1");
+			Assert.StartsWith("Letzte Synchronisation\\n", Play.Label(scenes + "MainMenu/panelSettings/btnSync/Text"));
 		}
 	}
 }
