@@ -254,7 +254,7 @@ namespace Locals {
 			{"Card_info_max_lvl", "达到最高水平"},
 			{"Strength", "强度"},
 			{"Health", "健康"},
-			{"upgrade", "#ERROR!"},
+			{"upgrade", "+ UPGRADE +"},
 			{"disacrd", "- DISCAMBLE -"},
 			{"level_n", "级别{0}"},
 			{"Silver_status", "银牌"},
