@@ -921,6 +921,7 @@ namespace Memory
 					GameCore.listEvents.Add(new GameCore.DelaySystem(0.25f, new EventDelegate(
 						delegate ()
 						{
+							GetPlayer(isPlayer).mp += SConst_Cards.cardsList[id].cost;
 							ActionsParser.UpdateManaAll();
 						})));
 					

@@ -144,6 +144,18 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void AReturnSkillTakesTheCardBackToTheHandAndRefundsItsCost()
+		{
+			StartMatch(() => Play.Deck(20, 13)); // crabs: cost 1, return with mana, skill cost 2
+			Play.Drop(0, 0);
+			Play.EndTurn();
+			SMem_Battle.player.mp = 6;
+			Play.Do("click " + B + "btnSkill0", "wait 1");
+			Assert.Equal((-1, 4), (SMem_Battle.player.field.cards[0].id, UIBattle.inst.deck.listOfCards.Count));
+			Assert.Equal("5", Play.Label(B + "labelMpPlayer"));
+		}
+
+		[Fact]
 		public void ASkillIsRefusedNotReadyShortOfManaSilencedParalysed()
 		{
 			StartMatch(() => Play.Deck(2, 13));
