@@ -214,8 +214,10 @@ public class SMem_BattleTypes : MonoBehaviour{
 			int r = fast_match_rating;
 			
 			if (isWin) {
-				// The max is the rating before this win, not after it. A later loss while above it
-				// costs 250 instead of 50.
+				// The max is the rating before this win, not after it; a win below the max first
+				// restores it. A later loss while above it costs 250 instead of 50.
+				if (r < fast_match_rating_max)
+					fast_match_rating = r = fast_match_rating_max;
 				fast_match_rating_max = r;
 				
 				if (r < 1000)
@@ -301,7 +303,7 @@ public class SMem_BattleTypes : MonoBehaviour{
 					// High levels are traded for rarity: each step raises rarity by one and costs
 					// 3 levels, up to three steps. Levels above 13 always trade, and 14 becomes
 					// rarity 1, level 11. The final level is capped at 13.
-					if (buf2 > 13 || (rarityBuf > 7 && Random.value > 0.75f) || (rarityBuf > 4 && Random.value > 0.4f) ) {
+					if (buf2 > 13 || (buf2 > 7 && Random.value > 0.75f) || (buf2 > 4 && Random.value > 0.4f) ) {
 						rarityBuf++;
 						buf2-=3;
 					}

@@ -79,7 +79,11 @@ namespace Game.Tests
 		[Fact]
 		public void TheFastMatchRatingMovesByItsBandAndNeverBelowZero()
 		{
-			StartMatch();
+			// Rating 2400: enemy levels up to 12, and those above 4 are mostly traded for rarity.
+			StartMatch(() => SCore_BBox.SetInt("P_FMR", 2400));
+			bool rare = false;
+			for (int i = 0; i < 30; i++) rare |= SMem_BattleTypes.GetTargetCard(i).x >= SConst_Cards.cardRarity[1];
+			Assert.True(rare);
 			Func<int, bool, int> rate = (rating, isWin) =>
 			{
 				SCore_BBox.SetInt("P_FMR", rating);
@@ -92,6 +96,12 @@ namespace Game.Tests
 			Assert.Equal(1600, rate(1500, true));
 			Assert.Equal(2550, rate(2500, true));
 			Assert.Equal(0, rate(30, false));
+			// A win below the peak first restores it (the peak stays).
+			SCore_BBox.SetInt("P_FMR", 300);
+			SCore_BBox.SetInt("P_FMRX", 600);
+			SMem_BattleTypes.match_type = 1;
+			SMem_BattleTypes.UpdateMatchRating(true);
+			Assert.Equal((750, 600), (SCore_BBox.GetInt("P_FMR"), SCore_BBox.GetInt("P_FMRX")));
 		}
 
 		[Fact]
