@@ -77,6 +77,20 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void APooledCardShowsItsLevelDotsAgain()
+		{
+			// Hobbits at level 5, 13, then 5 in three matches: each hand takes the cards the last one left in the pool.
+			StartMatch(() => Play.Deck(0, 5));
+			foreach (int lvl in new[] { 13, 5 })
+			{
+				Play.Do("key Escape", "wait 0.5", "send UI Root/Camera/Tooltips OnDialogOk", "wait 1");
+				Play.Deck(0, lvl);
+				Play.Do("click UI Root/Camera/Scenes/MainMenu/panelMain/btnFastMatch", "wait 3");
+			}
+			Assert.True(Play.Active(B + "anchor/Card_0/sprLevelIndicator/0"));
+		}
+
+		[Fact]
 		public void TheFastMatchRatingMovesByItsBandAndNeverBelowZero()
 		{
 			// Rating 2400: enemy levels up to 12, and those above 4 are mostly traded for rarity.

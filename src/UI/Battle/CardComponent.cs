@@ -104,6 +104,7 @@ namespace UI.Battle
                     // by three sprite-0 dots.
                     int isFilled = count < lvl ? 1 : 0;
                     int currentFilled = count < lvl - 5 ? 1 : 0;
+                    sprLvl.transform.FindChild(count.ToString()).gameObject.SetActive(true);
                     sprLvl.transform.FindChild(count.ToString()).GetComponent<UI2DSprite>().sprite2D = currentFilled != 0 ? SpriteCollection.inst.sprCardLevelIndicator[1] : isFilled != 0 ? SpriteCollection.inst.sprCardLevelIndicator[0] : null;
                 }
             }
