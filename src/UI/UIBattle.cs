@@ -271,14 +271,13 @@ namespace UI {
 
 		public CardComponent GetCardAtPos (int num, bool isPlayer) {
 			if (isPlayer) {
-				// GetChild on an anchor with no children throws instead of returning null, so each
-				// anchor is expected to hold a card.
-				if (objAnchors [num].transform.GetChild(0) == null) {
+				// An anchor with no children holds no card.
+				if (objAnchors [num].transform.childCount == 0) {
 					return null;
 				}
 				return objAnchors [num].transform.GetChild(0).GetComponent<CardComponent> ();
 			} else {
-				if (objAnchorsTarget [num].transform.GetChild(0) == null) {
+				if (objAnchorsTarget [num].transform.childCount == 0) {
 					return null;
 				}
 				return objAnchorsTarget [num].transform.GetChild(0).GetComponent<CardComponent> ();

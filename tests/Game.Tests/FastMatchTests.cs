@@ -128,6 +128,7 @@ namespace Game.Tests
 			Play.Drop(0, -1);
 			Play.Drop(0, -1);
 			Assert.Equal("3", Play.Label(B + "labelMpPlayer"));
+			Assert.Null(UIBattle.inst.GetCardAtPos(1, true));
 			Play.Drop(0, 1);
 			Assert.Equal("0", Play.Label(B + "labelMpPlayer"));
 			Assert.Equal(SConst_Cards.cardsList[2].getAttack(5).ToString(), Play.Label(B + "objAnchors1/Card_2/labelAttack"));
