@@ -4,6 +4,7 @@ using Core.Consts;
 using Core.Global;
 using Memory;
 using UI;
+using UI.Battle;
 using UnityEngine;
 using Xunit;
 
@@ -201,6 +202,30 @@ namespace Game.Tests
 			Assert.EndsWith(FENNOVO_Localization.GetText("card_is_shout_4"), Play.LastTooltip());
 			Assert.Equal(6, SMem_Battle.player.mp);
 			Assert.False(UIBattle.inst.choosingComponent.gameObject.activeSelf);
+		}
+
+		[Fact]
+		public void TheAIsFallbackParalysisAndFireAimAtTheStrongerOfTwoPlayerCards()
+		{
+			StartMatch();
+			// A ready opponent card in lane 0 only; hobbits in player lanes 0 and 1, the second at level 13 (more attack and health).
+			S_BATTLE_AI.mp = S_BATTLE_AI.mana_have = 10;
+			for (int i = 0; i < 4; i++)
+			{
+				S_BATTLE_AI.targetField[i] = -1;
+				S_BATTLE_AI.targetFieldActionStat[i] = 0;
+				S_BATTLE_AI.playerField[i] = i < 2 ? 0 : -1;
+				S_BATTLE_AI.playerFieldAp[i] = i == 1 ? 30 : 10;
+				S_BATTLE_AI.playerFieldLvl[i] = i == 1 ? 13 : 1;
+				S_BATTLE_AI.playerFieldFired[i] = false;
+			}
+			S_BATTLE_AI.targetFieldCanUseSkill[0] = true;
+			S_BATTLE_AI.targetField[0] = 12; // a spider: paralysis
+			Assert.True(S_BATTLE_AI_Skills.Check_ParalizeCard(true));
+			Assert.Equal("S201", S_BATTLE_AI_Skills.skillTag);
+			S_BATTLE_AI.targetField[0] = 5; // a fire sorcerer: fire on one card
+			Assert.True(S_BATTLE_AI_Skills.Check_FireCard(true));
+			Assert.Equal("S201", S_BATTLE_AI_Skills.skillTag);
 		}
 
 		[Fact]

@@ -240,11 +240,9 @@ namespace UI.Battle
                             targetCardAp = S_BATTLE_AI.playerFieldAp[u];
                             targetCardId = u;
                         }
-                        // This test sits inside the loop, so it returns on the first valid card
-                        // and the highest AP search never gets past that card.
-                        if (targetCardId >= 0)
-                            return InitSkill(ST, i, targetCardId);
                     }
+                    if (targetCardId >= 0)
+                        return InitSkill(ST, i, targetCardId);
                 } 
                 else 
                 {
@@ -442,8 +440,7 @@ namespace UI.Battle
                         if (IsCardWillBeDestroyd(u))
                             continue;
 
-                        // Same 20% of max HP. In the additional branch, the test at the end of the
-                        // loop returns on the first card that gets selected.
+                        // Same 20% of max HP.
                         int currentCardHp = Core.Consts.SConst_Cards.cardsList[S_BATTLE_AI.playerField[u]].getHealth(S_BATTLE_AI.playerFieldLvl[u]) * 20 / 100;
 
                         bool currentCardFireStat = S_BATTLE_AI.playerFieldFired[u];
@@ -461,10 +458,9 @@ namespace UI.Battle
                                 firstCycle = currentCardFireStat;
                             }
                         }
-                  
-                        if (targetCard >= 0) 
-                            return InitSkill(ST, i, targetCard);
                     }
+                    if (targetCard >= 0) 
+                        return InitSkill(ST, i, targetCard);
                 }
                 else 
                 {
