@@ -148,7 +148,7 @@ namespace UI.Battle
             tween.from = obj.transform.localPosition;
             if (isToMana)
             {
-                // Position is local to the new parent, so subtracting the old anchor's local
+                // Position is local to the new parent, so subtracting that parent's own local
                 // offset cancels it before adding the fixed (-240, -240) mana offset.
                 tween.to = -obj.transform.parent.localPosition + Vector3.up * -240f + Vector3.right * -240f;
             }
