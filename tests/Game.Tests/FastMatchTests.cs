@@ -4,6 +4,7 @@ using Core.Consts;
 using Core.Global;
 using Memory;
 using UI;
+using UI.Battle;
 using UnityEngine;
 using Xunit;
 
@@ -77,9 +78,27 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void APooledCardShowsItsLevelDotsAgain()
+		{
+			// Hobbits at level 5, 13, then 5 in three matches: each hand takes the cards the last one left in the pool.
+			StartMatch(() => Play.Deck(0, 5));
+			foreach (int lvl in new[] { 13, 5 })
+			{
+				Play.Do("key Escape", "wait 0.5", "send UI Root/Camera/Tooltips OnDialogOk", "wait 1");
+				Play.Deck(0, lvl);
+				Play.Do("click UI Root/Camera/Scenes/MainMenu/panelMain/btnFastMatch", "wait 3");
+			}
+			Assert.True(Play.Active(B + "anchor/Card_0/sprLevelIndicator/0"));
+		}
+
+		[Fact]
 		public void TheFastMatchRatingMovesByItsBandAndNeverBelowZero()
 		{
-			StartMatch();
+			// Rating 2400: enemy levels up to 12, and those above 4 are mostly traded for rarity.
+			StartMatch(() => SCore_BBox.SetInt("P_FMR", 2400));
+			bool rare = false;
+			for (int i = 0; i < 30; i++) rare |= SMem_BattleTypes.GetTargetCard(i).x >= SConst_Cards.cardRarity[1];
+			Assert.True(rare);
 			Func<int, bool, int> rate = (rating, isWin) =>
 			{
 				SCore_BBox.SetInt("P_FMR", rating);
@@ -92,6 +111,12 @@ namespace Game.Tests
 			Assert.Equal(1600, rate(1500, true));
 			Assert.Equal(2550, rate(2500, true));
 			Assert.Equal(0, rate(30, false));
+			// A win below the peak first restores it (the peak stays).
+			SCore_BBox.SetInt("P_FMR", 300);
+			SCore_BBox.SetInt("P_FMRX", 600);
+			SMem_BattleTypes.match_type = 1;
+			SMem_BattleTypes.UpdateMatchRating(true);
+			Assert.Equal((750, 600), (SCore_BBox.GetInt("P_FMR"), SCore_BBox.GetInt("P_FMRX")));
 		}
 
 		[Fact]
@@ -104,6 +129,7 @@ namespace Game.Tests
 			Play.Drop(0, -1);
 			Play.Drop(0, -1);
 			Assert.Equal("3", Play.Label(B + "labelMpPlayer"));
+			Assert.Null(UIBattle.inst.GetCardAtPos(1, true));
 			Play.Drop(0, 1);
 			Assert.Equal("0", Play.Label(B + "labelMpPlayer"));
 			Assert.Equal(SConst_Cards.cardsList[2].getAttack(5).ToString(), Play.Label(B + "objAnchors1/Card_2/labelAttack"));
@@ -144,6 +170,18 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void AReturnSkillTakesTheCardBackToTheHandAndRefundsItsCost()
+		{
+			StartMatch(() => Play.Deck(20, 13)); // crabs: cost 1, return with mana, skill cost 2
+			Play.Drop(0, 0);
+			Play.EndTurn();
+			SMem_Battle.player.mp = 6;
+			Play.Do("click " + B + "btnSkill0", "wait 1");
+			Assert.Equal((-1, 4), (SMem_Battle.player.field.cards[0].id, UIBattle.inst.deck.listOfCards.Count));
+			Assert.Equal("5", Play.Label(B + "labelMpPlayer"));
+		}
+
+		[Fact]
 		public void ASkillIsRefusedNotReadyShortOfManaSilencedParalysed()
 		{
 			StartMatch(() => Play.Deck(2, 13));
@@ -164,6 +202,30 @@ namespace Game.Tests
 			Assert.EndsWith(FENNOVO_Localization.GetText("card_is_shout_4"), Play.LastTooltip());
 			Assert.Equal(6, SMem_Battle.player.mp);
 			Assert.False(UIBattle.inst.choosingComponent.gameObject.activeSelf);
+		}
+
+		[Fact]
+		public void TheAIsFallbackParalysisAndFireAimAtTheStrongerOfTwoPlayerCards()
+		{
+			StartMatch();
+			// A ready opponent card in lane 0 only; hobbits in player lanes 0 and 1, the second at level 13 (more attack and health).
+			S_BATTLE_AI.mp = S_BATTLE_AI.mana_have = 10;
+			for (int i = 0; i < 4; i++)
+			{
+				S_BATTLE_AI.targetField[i] = -1;
+				S_BATTLE_AI.targetFieldActionStat[i] = 0;
+				S_BATTLE_AI.playerField[i] = i < 2 ? 0 : -1;
+				S_BATTLE_AI.playerFieldAp[i] = i == 1 ? 30 : 10;
+				S_BATTLE_AI.playerFieldLvl[i] = i == 1 ? 13 : 1;
+				S_BATTLE_AI.playerFieldFired[i] = false;
+			}
+			S_BATTLE_AI.targetFieldCanUseSkill[0] = true;
+			S_BATTLE_AI.targetField[0] = 12; // a spider: paralysis
+			Assert.True(S_BATTLE_AI_Skills.Check_ParalizeCard(true));
+			Assert.Equal("S201", S_BATTLE_AI_Skills.skillTag);
+			S_BATTLE_AI.targetField[0] = 5; // a fire sorcerer: fire on one card
+			Assert.True(S_BATTLE_AI_Skills.Check_FireCard(true));
+			Assert.Equal("S201", S_BATTLE_AI_Skills.skillTag);
 		}
 
 		[Fact]
