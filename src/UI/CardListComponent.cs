@@ -80,10 +80,6 @@ public class CardListComponent : MonoBehaviour
 		labelHealth.text = inf.getHealth(cardLvl).ToString();
 
 		// Level dots and the rarity frame (drawn on the indicator's parent), as on the battle card.
-		// Levels above 10 hide the dots, so a pooled card shows them again first.
-		foreach (Transform dot in sprLevelIndicator.transform)
-			dot.gameObject.SetActive(true);
-
 		CardComponent.InitLevelRaritry(sprLevelIndicator, cardLvl, cardId);
 
 		// Pooled cards keep the overlay of their last use.
