@@ -4,7 +4,7 @@ namespace Locals
 {
 	/// <summary>
 	/// Base for every language table. LocalizationCore indexes one instance per language, and
-	/// GCore_Localization regenerates this file from the spreadsheet header.
+	/// GCore_Localization rewrites this file each time it generates the tables.
 	/// </summary>
 	public abstract class Localization_Main
 	{

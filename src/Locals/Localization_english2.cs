@@ -4,9 +4,9 @@ namespace Locals
 {
     /// <summary>
     /// Supplies one language table to Localization_Main through the overridden D. Each instance
-    /// builds its own dictionary of 260 entries: nine named keys plus a1 through a251. The three
-    /// tables shown carry the same keys, so a key that resolves in one language also resolves after
-    /// switching.
+    /// builds its own dictionary of 260 entries: nine named keys plus a1 through a251. It carries
+    /// the same keys as Localization_english3 and Localization_english4. None of the three is in
+    /// LocalizationCore's language list, so the game never selects it.
     /// </summary>
     public class Localization_english2 : Localization_Main
     {
@@ -292,7 +292,7 @@ namespace Locals
             // Allocates nothing, so repeated reads are cheap and always yield the same object.
             get
             {
-                // Never null here, because _d is set by its initializer and the shown code never
+                // Never null here, because _d is set by its initializer and nothing
                 // reassigns it.
                 return _d;
             }

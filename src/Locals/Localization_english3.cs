@@ -3,9 +3,9 @@ using System.Collections.Generic;
 namespace Locals
 {
     /// <summary>
-    /// One selectable language table for Localization_Main, exposed through D. Each instance owns a
+    /// One language table for Localization_Main, exposed through D. Each instance owns a
     /// separate dictionary of 260 entries: nine named keys plus a1 through a251. Its keys match the
-    /// other tables shown, which keeps lookups working when the game switches between them.
+    /// other two English tables. LocalizationCore does not list it, so the game never selects it.
     /// </summary>
     public class Localization_english3 : Localization_Main
     {
@@ -290,7 +290,7 @@ namespace Locals
             // No allocation or work happens here beyond returning the field.
             get
             {
-                // Not null in the shown code, since the field initializer always assigns it and
+                // Never null, since the field initializer always assigns it and
                 // nothing reassigns it.
                 return _d;
             }

@@ -5,7 +5,7 @@ namespace Locals
     /// <summary>
     /// Another language table for Localization_Main, reached through D. Every instance creates its
     /// own dictionary of 260 entries: nine named keys plus a1 through a251. Its key set matches the
-    /// other two tables shown, so switching to it leaves every shown key resolvable.
+    /// other two English tables. LocalizationCore does not list it, so the game never selects it.
     /// </summary>
     public class Localization_english4 : Localization_Main
     {
@@ -289,7 +289,7 @@ namespace Locals
             // Does no work beyond returning the field, so callers may read it as often as needed.
             get
             {
-                // Always non-null in the shown code, because _d is assigned at construction and
+                // Always non-null, because _d is assigned at construction and
                 // never replaced.
                 return _d;
             }
