@@ -69,11 +69,11 @@ public class NetSync : MonoBehaviour
 		list.Add("HENC2");
 		list.Add("HENC3");
 
-		string cookiee = SCore_BBox.SaveToServerData(list);
+		string savedValues = SCore_BBox.SaveToServerData(list);
 
-		Debug.LogError("d = " + cookiee);
+		Debug.LogError("d = " + savedValues);
 
-		request.post.AddField("d", cookiee);
+		request.post.AddField("d", savedValues);
 		// Seeds the checksum with the sum of the saved values; the card sums are added after it.
 		v = SCore_BBox.resultVal;
 
@@ -127,11 +127,11 @@ public class NetSync : MonoBehaviour
 	/// <summary>
 	/// Packs a card as (x+1)*100 + (y+1), e.g. (2,4) gives 305; y must stay below 99.
 	/// </summary>
-	static string VectorToCard(VectorInt2 v2)
+	static string VectorToCard(VectorInt2 card)
 	{
-		v += v2.x + v2.y;
+		v += card.x + card.y;
 
-		return SCore_BBox.IntToStr((v2.x + 1) * 100 + (v2.y + 1));
+		return SCore_BBox.IntToStr((card.x + 1) * 100 + (card.y + 1));
 	}
 
 	static void SyncResponse()
@@ -161,7 +161,7 @@ public class NetSync : MonoBehaviour
 
 			// The data has three parts split by '@': key/value pairs, the card codes, and a
 			// checksum that must equal three times their sum.
-			int ii = int.Parse(d[2]);
+			int checksum = int.Parse(d[2]);
 			int summVal = 0;
 
 			string[] keys = d[0].Split(new char[]{','});
@@ -178,34 +178,34 @@ public class NetSync : MonoBehaviour
 
 			for (int i = 0; i < cards.Length; i++)
 			{
-				int rarity = SCore_BBox.StrToInt(cards[i]);
+				int lvl = SCore_BBox.StrToInt(cards[i]);
 
-				// Undoes the VectorToCard packing: 305 gives deckId 2 and rarity 4.
-				int deckId = (rarity/100) - 1;
-				rarity %= 100;
-				rarity--;
+				// Undoes the VectorToCard packing: 305 gives id 2 and lvl 4.
+				int id = (lvl/100) - 1;
+				lvl %= 100;
+				lvl--;
 
-				summVal += rarity + deckId;
+				summVal += lvl + id;
 				
 
 				// The first 30 codes fill the deck; the rest go to storage, and their count sets
 				// repoNum.
 				if(i < 30)
 				{
-					SMem_Player.SetCard(deckId, rarity, i, true);
+					SMem_Player.SetCard(id, lvl, i, true);
 				}
 				else
 				{
-					SMem_Player.SetCard(deckId, rarity, i - 30, false);
+					SMem_Player.SetCard(id, lvl, i - 30, false);
 				}
 			}
 
 			SMem_Player.repoNum = cards.Length - 30;
 
 			// On a mismatch the cards are already applied, and the player is logged out.
-			if(ii != summVal * 3)
+			if(checksum != summVal * 3)
 			{
-				Debug.LogError(ii + " != " + (summVal * 3));
+				Debug.LogError(checksum + " != " + (summVal * 3));
 
 				GCore_Net.Logout(FENNOVO_Localization.GetText("net_error_critical_1") + "\n\n" + FENNOVO_Localization.GetText("net_error_critical_2"));
 			}
