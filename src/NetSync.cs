@@ -118,7 +118,7 @@ public class NetSync : MonoBehaviour
 
 		Debug.LogError("CASH = " + SMem_Player.c);
 
-		request.a = SyncResponse;
+		request.callback = SyncResponse;
 		request.isSilentRequest = isAutoSync;
 
 		GCore_Net.listRequest.Add(request);

@@ -29,7 +29,7 @@ namespace NET
 			request.post.AddField("lang", Locals.LocalizationCore.currentLang.ToString ());
 			request.post.AddField("ref", GameCore.nativeGetReferral());
 			// Runs once the queued request has finished and its reply is in GCore_Net.jsn.
-			request.a = NewGameAction;
+			request.callback = NewGameAction;
 			Core.Global.GCore_Net.listRequest.Add (request);
 		}
 
@@ -64,7 +64,7 @@ namespace NET
 			request.post = new WWWForm();
 			request.post.AddField("login", name);
 			request.post.AddField("pass", pass);
-			request.a = LoginAction;
+			request.callback = LoginAction;
 			Core.Global.GCore_Net.listRequest.Add (request);
 		}
 

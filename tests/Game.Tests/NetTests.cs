@@ -143,7 +143,7 @@ namespace Game.Tests
 			GCore_Net.RequestNet request = new GCore_Net.RequestNet("login.php") { post = new WWWForm() };
 			request.post.AddField("login", "nobody");
 			request.post.AddField("pass", "none");
-			request.a = () => { calls++; queued = GCore_Net.listRequest.Count; error = FENNOVO_JSON.GetInt(GCore_Net.jsn, "error"); };
+			request.callback = () => { calls++; queued = GCore_Net.listRequest.Count; error = FENNOVO_JSON.GetInt(GCore_Net.jsn, "error"); };
 			GCore_Net.listRequest.Add(request);
 			Play.Do("wait 1");
 			Assert.Equal(1, calls);
@@ -156,10 +156,10 @@ namespace Game.Tests
 			Server gone = Started(null);
 			gone.Stop();
 			Use(gone);
-			GCore_Net.listRequest.Add(new GCore_Net.RequestNet("sync.php") { post = new WWWForm(), a = () => calls++, isSilentRequest = true });
+			GCore_Net.listRequest.Add(new GCore_Net.RequestNet("sync.php") { post = new WWWForm(), callback = () => calls++, isSilentRequest = true });
 			Play.Do("wait 1");
 			Assert.False(Tip(FENNOVO_Localization.GetText("internet_no_serv")));
-			GCore_Net.listRequest.Add(new GCore_Net.RequestNet("sync.php") { post = new WWWForm(), a = () => calls++ });
+			GCore_Net.listRequest.Add(new GCore_Net.RequestNet("sync.php") { post = new WWWForm(), callback = () => calls++ });
 			Play.Do("wait 1");
 			Assert.True(Tip(FENNOVO_Localization.GetText("internet_no_serv")));
 			Assert.Equal(1, calls);

@@ -15,7 +15,7 @@ namespace Core.Global
 		{
 			public string script;
 			public WWWForm post;
-			public Action a;
+			public Action callback;
 			/// <summary>
 			/// No "internet_no_serv" tooltip when the server can't be reached.
 			/// </summary>
@@ -64,8 +64,8 @@ namespace Core.Global
 					if (!jsn.HasField("success"))
 						UITooltips.ShowToolTip(ErrorText(FENNOVO_JSON.GetInt(jsn, "error")));
 
-					if (request.a != null)
-						request.a();
+					if (request.callback != null)
+						request.callback();
 				}
 				else
 				{
