@@ -3,6 +3,7 @@ using UnityEngine;
 
 using Memory;
 using Core.Global;
+using Core.Consts;
 using UI;
 using Locals;
 using FENNOVO;
@@ -222,19 +223,19 @@ public class NetSync : MonoBehaviour
 		SMem_Player.halp = 999;	
 
 
-		if(SMem_Player.lvl >= 2)
+		if(SMem_Player.lvl >= SConst_Main.lvlNeedStory)
 		{
 			SMem_Timer.timerStory.cooldawn = 3600;
 		}
 
-		if(SMem_Player.lvl >= 10)
+		if(SMem_Player.lvl >= SConst_Main.lvlNeedChallange)
 		{
-			SMem_Timer.timerChallenge.cooldawn = 12*3600;
+			SMem_Timer.timerChallenge.cooldawn = SConst_Main.time_chalange_restart;
 			SMem_Timer.timerChallengeCooldawn.cooldawn = 3600;
 		}
-		if(SMem_Player.lvl >= 5)
+		if(SMem_Player.lvl >= SConst_Main.lvlNeedQuests)
 		{
-			SMem_Timer.timerQuests.cooldawn = 24*3600;
+			SMem_Timer.timerQuests.cooldawn = SConst_Main.time_quests_restart;
 		}
 	}
 }
