@@ -198,9 +198,9 @@ namespace Core.Consts
 
             if (lvl < 10)
             {
-                // Levels below 10 get a flat 20 added; the value is borrowed from fireDamage.
+                // Levels below 10 get a flat 20 added.
                 // Example: level 3 becomes 35 before the rarity scaling.
-                dust += fireDamage;
+                dust += 20;
             }
 
             int rar = SConst_Cards.GetRarityBuId(id) + 1;
