@@ -81,20 +81,19 @@ namespace Core.Global
 			string[] rows = csvValue.TrimEnd('\r','\n').Split('\n');
 			// The column count comes from a plain comma split of the header row, so language names
 			// must contain no commas or quotes.
-			int maxi = rows[0].Split(',').Length;
-			int maxj = rows.Length;
-			int maxs = maxi;
-			var val = new string[maxj,maxs];
+			int colCount = rows[0].Split(',').Length;
+			int rowCount = rows.Length;
+			var val = new string[rowCount,colCount];
 
 			// Parses each row by hand. A quoted field may contain commas, and a doubled quote
 			// becomes an escaped quote for the C# literal. A quoted value that spans lines is not
 			// rejoined, because the rows were split on '\n' first.
-			for (int i=0;i<maxj;++i)
+			for (int i=0;i<rowCount;++i)
 			{
 				var row = rows[i];
-				string vvv = string.Empty;
-				bool isN = false;
-				int  ii = 0;
+				string cell = string.Empty;
+				bool isQuoted = false;
+				int  col = 0;
 				for (int j=0;j<row.Length;++j)
 				{
 					if (row[j] == '"')
@@ -104,67 +103,67 @@ namespace Core.Global
 						if (j<(row.Length-1) && row[j+1] == '"')
 						{
 							++j;
-							vvv += "\\\"";
+							cell += "\\\"";
 						}
 						else 
-						if (vvv.Length == 0)
-							isN = true;
-						else if (isN)
+						if (cell.Length == 0)
+							isQuoted = true;
+						else if (isQuoted)
 						{
 							// A closing quote ends the field, and the extra ++j skips the comma
 							// that follows it.
-							val[i,ii] = vvv;
-							vvv = string.Empty;
-							isN = false;
-							++ii;
+							val[i,col] = cell;
+							cell = string.Empty;
+							isQuoted = false;
+							++col;
 							++j;
 						}
 					}
 					else if (row[j] == ',')
 					{
-						if (isN)
-							vvv += ',';
+						if (isQuoted)
+							cell += ',';
 						else
 						{
-							val[i,ii] = vvv;
-							vvv = string.Empty;
-							isN = false;
-							++ii;
+							val[i,col] = cell;
+							cell = string.Empty;
+							isQuoted = false;
+							++col;
 						}
 					}
 					else
-						vvv += row[j];
+						cell += row[j];
 				}
 
 				// The last field has no trailing comma, so it is stored here. The CRLF line
 				// endings of the export leave a '\r' to strip.
-				if (vvv.Length > 0)
+				if (cell.Length > 0)
 				{
-					if (vvv[vvv.Length-1] == '\r')
-						vvv = vvv.Substring(0,vvv.Length-1);
-					val[i,ii] = vvv;
+					if (cell[cell.Length-1] == '\r')
+						cell = cell.Substring(0,cell.Length-1);
+					val[i,col] = cell;
 				}
 
-				vvv = string.Empty;
-				isN = false;
-				ii = 0;
+				cell = string.Empty;
+				isQuoted = false;
+				col = 0;
 			}
 
 			// Turns dots in key cells into underscores so every key is a valid C# identifier for
 			// the constant fields. For example, "menu.shop" becomes "menu_shop". Any row with an
 			// empty key cell would throw here.
-			for (int i=0;i<maxj;++i)
+			for (int i=0;i<rowCount;++i)
 				val[i,0] = val[i,0].Replace (".","_");
 
 			GenerateParentClass ();
 
 			// Writes one class per language column, starting from 1 because column 0 holds the
 			// keys.
-			for (int i=1;i<maxs;++i)
-				GenerateChildClass (val, maxj, i);
+			for (int i=1;i<colCount;++i)
+				GenerateChildClass (val, rowCount, i);
 
 			// Written last so the enum and the array refer to the class names just generated.
-			GenerateMainClass (val, maxj, maxs);
+			GenerateMainClass (val, rowCount, colCount);
 
 			Debug.Log ("GCore_Localization: file generation success");
 		}
@@ -188,13 +187,13 @@ namespace Core.Global
 			sw.Close ();
 		}
 
-		void GenerateChildClass(string[,] val, int maxI, int roll)
+		void GenerateChildClass(string[,] val, int maxI, int col)
 		{
 			string text = string.Empty;
 
 			// The header cell becomes both the class suffix and the enum member, so it must be a
 			// valid identifier. With "spanish" it produces Localization_spanish.
-			string cName = val [0, roll];
+			string cName = val [0, col];
 
 			text += addLine("using System.Collections.Generic;");
 			text += addLine("namespace Locals");
@@ -216,7 +215,7 @@ namespace Core.Global
 
 				// Values go in verbatim. Quotes are already escaped by the parser, but a backslash
 				// or line break in a cell would break the generated literal.
-				text += addLine("{\"" + val[i,0] + "\",\"" + val[i,roll] + "\"}");
+				text += addLine("{\"" + val[i,0] + "\",\"" + val[i,col] + "\"}");
 			}
 
 			text += addLine("};");
