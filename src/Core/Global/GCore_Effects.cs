@@ -81,14 +81,14 @@ namespace Core.Global
             prefabEffects.Clear();
         }
 
-        public static GameObject InitEffect(string key, GameObject parnt)
+        public static GameObject InitEffect(string key, GameObject parent)
         {
-            return InitEffect(key, parnt, 5);
+            return InitEffect(key, parent, 5);
         }
         /// <summary>
         /// Only some effects have a sound; the others spawn silently.
         /// </summary>
-        public static GameObject InitEffect(string key, GameObject parnt, int depth)
+        public static GameObject InitEffect(string key, GameObject parent, int depth)
         {
             if (key == dEffects[effectType.Magick])
             {
@@ -119,7 +119,7 @@ namespace Core.Global
                 GCore_Audio.PlayFx(GCore_Audio.inst.battleSkillDebuff);
             }
 
-            return InitEffect(key, parnt, depth, Vector3.zero);
+            return InitEffect(key, parent, depth, Vector3.zero);
         }
 
 
@@ -127,11 +127,11 @@ namespace Core.Global
         /// Each prefab must carry a UI2DSprite, since its depth is set right after the spawn.
         /// Unknown names log an error and return null.
         /// </summary>
-        public static GameObject InitEffect(string key, GameObject parnt, int depth, Vector3 pos)
+        public static GameObject InitEffect(string key, GameObject parent, int depth, Vector3 pos)
         {
             if (inst.dictEffects.ContainsKey(key))
             {
-                GameObject g = NGUITools.AddChild(parnt, inst.dictEffects[key]);
+                GameObject g = NGUITools.AddChild(parent, inst.dictEffects[key]);
                 g.transform.localPosition = pos;
                 g.GetComponent<UI2DSprite>().depth = depth;
                 return g;
