@@ -43,10 +43,10 @@ namespace Core.Global
 					{
 						meterValue=0;
 					}
-					bool ff=false;
+					bool isPastValue=false;
 					for (int i=0;i<metersCount;i++)
 					{
-						if (ff)
+						if (isPastValue)
 						{
 							sprMeters[i].alpha=0;
 						}
@@ -62,7 +62,7 @@ namespace Core.Global
 							// meter 0.1, cells 0..2 are full at 0.3, cell 3 gets 0.3*(0.1-3/31)*31
 							// ≈ 0.0097, and the rest are 0.
 							sprMeters[i].alpha=maxAlpha*(meterValue-i*one)/one;
-							ff=true;
+							isPastValue=true;
 						}
 						}
 					}
