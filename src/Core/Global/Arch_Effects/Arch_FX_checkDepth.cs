@@ -9,7 +9,7 @@ namespace Core.Global.Arch_Effects
     public class Arch_FX_checkDepth : MonoBehaviour
     {
         public bool isCheck = false;
-        Material d
+        Material mat
         {
             get
             {
@@ -22,7 +22,7 @@ namespace Core.Global.Arch_Effects
             if (isCheck)
             {
                 isCheck = false;
-                Debug.LogError(gameObject.name + " = " + d.renderQueue.ToString() + " _ " + d.passCount.ToString());
+                Debug.LogError(gameObject.name + " = " + mat.renderQueue.ToString() + " _ " + mat.passCount.ToString());
             }
         }
     }
