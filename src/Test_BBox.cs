@@ -49,20 +49,20 @@ public class Test_BBox : MonoBehaviour
             // Timing test: writes and then reads back 5000 encoded ints and logs the elapsed time
             // and the sum.
             int count = 5000;
-            float t2 = Time.realtimeSinceStartup;
+            float startTime = Time.realtimeSinceStartup;
             for (int i = 0; i < count; i++)
             {
                 SCore_BBox.SetInt("key_" + i.ToString(), i);
                 
             }
-            int tmp1 = 0;
+            int sum = 0;
             for (int i = 0; i < count; i++)
             {
-                tmp1 += SCore_BBox.GetInt("key_" + i.ToString());
+                sum += SCore_BBox.GetInt("key_" + i.ToString());
             }
 
-            Debug.LogError(Time.realtimeSinceStartup - t2);
-            Debug.Log("v = " + tmp1);
+            Debug.LogError(Time.realtimeSinceStartup - startTime);
+            Debug.Log("v = " + sum);
         }
 
 		if(Input.GetKeyDown(KeyCode.Q))
