@@ -71,12 +71,12 @@ namespace Core.Consts
             {
                 // The cast truncates toward zero. Example: attack 30 at level 12 is 30 * 2.501 =
                 // 75.03, which becomes 75.
-                return (int)((float)attack * levelStats[lvl]);
+                return (int)(attack * levelStats[lvl]);
             }
 
             public int getHealth(int lvl)
             {
-                return (int)((float)health * levelStats[lvl]);
+                return (int)(health * levelStats[lvl]);
             }
         }
 

@@ -51,7 +51,7 @@ namespace Core.Consts
                 {
                     // Square-root growth from 100 toward 700. Example: valorTimes 20 gives 100 +
                     // 600 * sqrt(0.25) = 400. valorGrading is not used here.
-                    needValorStart = (int)(valorStart + 600f * Mathf.Pow(((float)Memory.SMem_Player.valorTimes / (float)valorSteps), 0.5f));
+                    needValorStart = (int)(valorStart + 600f * Mathf.Pow(((float)Memory.SMem_Player.valorTimes / valorSteps), 0.5f));
                 }
                 return needValorStart;
             }

@@ -130,7 +130,7 @@ namespace Core.Global
 			{
 				// Width is derived from the UIRoot's manual height and the screen aspect. At 720
 				// manual height on a 16:9 screen it is 1280.
-				return gameObject.GetComponent<UIRoot>().manualHeight*((float)Screen.width/(float)Screen.height);
+				return gameObject.GetComponent<UIRoot>().manualHeight*((float)Screen.width/Screen.height);
 			}
 		}
 		
