@@ -51,7 +51,7 @@ namespace Core.Consts
                 {
                     // Square-root growth from 100 toward 700. Example: valorTimes 20 gives 100 +
                     // 600 * sqrt(0.25) = 400. valorGrading is not used here.
-                    needValorStart = (int)(valorStart + 600f * Mathf.Pow(((float)Memory.SMem_Player.valorTimes / (float)valorSteps), 0.5f));
+                    needValorStart = (int)(valorStart + 600f * Mathf.Pow(((float)Memory.SMem_Player.valorTimes / valorSteps), 0.5f));
                 }
                 return needValorStart;
             }
@@ -198,9 +198,9 @@ namespace Core.Consts
 
             if (lvl < 10)
             {
-                // Levels below 10 get a flat 20 added; the value is borrowed from fireDamage.
+                // Levels below 10 get a flat 20 added.
                 // Example: level 3 becomes 35 before the rarity scaling.
-                dust += fireDamage;
+                dust += 20;
             }
 
             int rar = SConst_Cards.GetRarityBuId(id) + 1;
