@@ -108,8 +108,8 @@ public class HalpGirl : MonoBehaviour
         if (num >= dialogs_x)
             return;
         
-        // 5 is dialogs_y; a step past the last column ends the dialog as if the slot were empty.
-        if (step >= 5)
+        // A step past the last column ends the dialog as if the slot were empty.
+        if (step >= dialogs_y)
             currenText = null;
         else
             currenText = dialogs[num, step];

@@ -56,7 +56,7 @@ public class UIMainMenu_Battle_Challenge : MonoBehaviour
 		if (SMem_Timer.timerChallenge.cooldawn <= 0 || SMem_BattleTypes.challange_step < 1)
 		{
 			SMem_BattleTypes.challange_step = 1;
-			SMem_Timer.timerChallenge.cooldawn = 12 * 3600;
+			SMem_Timer.timerChallenge.cooldawn = Core.Consts.SConst_Main.time_chalange_restart;
 			SMem_BattleTypes.UpdateRating_Challange();
 		}
 

@@ -165,7 +165,7 @@ public class UIMainMenu_CardsDeck : MonoBehaviour
 
 		// Grid example: i = 7 gives row 2 (y = -600) and column 1 (x = 0); columns sit at x =
 		// -200, 0 and 200.
-		for (int i = 0; i < 30; i++)
+		for (int i = 0; i < SConst_Main.deckMaxCards; i++)
 		{
 			GameObject card = poolCards.InitObject(scroller.gameObject);
 

@@ -59,9 +59,9 @@ public class UIMainMenu_Main : MonoBehaviour
             Memory.SMem_BattleTypes.UpdateMatchRating(false);
 
 		// These unlock levels must match the ones checked in UpdateArrows (10, 5 and 2).
-		closedChallange.FindChild("Lvl").GetComponent<UILabel>().text = string.Format(FENNOVO_Localization.GetText("require_lvl"), 10.ToString());
-		closedQuests.FindChild("Lvl").GetComponent<UILabel>().text = string.Format(FENNOVO_Localization.GetText("require_lvl"), 5.ToString());
-		closedStory.FindChild("Lvl").GetComponent<UILabel>().text = string.Format(FENNOVO_Localization.GetText("require_lvl"), 2.ToString());
+		closedChallange.FindChild("Lvl").GetComponent<UILabel>().text = string.Format(FENNOVO_Localization.GetText("require_lvl"), Core.Consts.SConst_Main.lvlNeedChallange.ToString());
+		closedQuests.FindChild("Lvl").GetComponent<UILabel>().text = string.Format(FENNOVO_Localization.GetText("require_lvl"), Core.Consts.SConst_Main.lvlNeedQuests.ToString());
+		closedStory.FindChild("Lvl").GetComponent<UILabel>().text = string.Format(FENNOVO_Localization.GetText("require_lvl"), Core.Consts.SConst_Main.lvlNeedStory.ToString());
 		
 		// Shows a translation warning for any language other than Russian or English.
 		STool_Objects.SetActive(objTranlationWarning, !(LocalizationCore.currentLang == LocalizationCore.langs.russian || LocalizationCore.currentLang == LocalizationCore.langs.english));
@@ -159,7 +159,7 @@ public class UIMainMenu_Main : MonoBehaviour
 	void UpdateArrows()
 	{
 		bool isChAct = false;
-        bool isChLvl = 10 <= Memory.SMem_Player.lvl;
+        bool isChLvl = Core.Consts.SConst_Main.lvlNeedChallange <= Memory.SMem_Player.lvl;
         // Challenge is marked active when its cooldown is over and challange_step_l is below 4.
         if (Memory.SMem_Timer.timerChallengeCooldawn.cooldawn <= 0 && Memory.SMem_BattleTypes.challange_step_l<4)
 			isChAct = true;
@@ -168,7 +168,7 @@ public class UIMainMenu_Main : MonoBehaviour
         STool_Objects.SetActive(closedChallange, !isChLvl);
 
         bool isStAct = false;
-        bool isStLvl = 2 <= Memory.SMem_Player.lvl;
+        bool isStLvl = Core.Consts.SConst_Main.lvlNeedStory <= Memory.SMem_Player.lvl;
         if (Memory.SMem_Timer.timerStory.cooldawn <= 0)
             isStAct = true;
         SetArrow(btnStory, isStAct && isStLvl);
@@ -176,7 +176,7 @@ public class UIMainMenu_Main : MonoBehaviour
         STool_Objects.SetActive(closedStory, !isStLvl);
 
         bool isQuAct = SMem_Quests.IsCompletedQuest();
-        bool isQuLvl = 5 <= Memory.SMem_Player.lvl;
+        bool isQuLvl = Core.Consts.SConst_Main.lvlNeedQuests <= Memory.SMem_Player.lvl;
         // Unlike the other modes, the quest arrow ignores the level check.
         SetArrow(btnQuests, isQuAct);
         STool_Objects.SetActive(btnQuests.gameObject, isQuLvl);

@@ -23,7 +23,7 @@ public class CardListComponent : MonoBehaviour
 	/// <summary>
 	/// Card ids of the 30 deck slots as of the last UpdatePlayerIds.
 	/// </summary>
-	static int[] playerIds = new int[30];
+	static int[] playerIds = new int[SConst_Main.deckMaxCards];
 
 	int slot = -1;
 	bool isDeckCard = false;

@@ -219,7 +219,7 @@ namespace UI
             STool_Objects.SetActive(objBtnChange, type > 0);
             // 13 is the level cap, also checked in InitUpgradeScene; at level 13 the upgrade
             // button stays hidden.
-            STool_Objects.SetActive(objBtnUpgrade, type == 1 && lvl < 13);
+            STool_Objects.SetActive(objBtnUpgrade, type == 1 && lvl < SConst_Main.maxLvl);
             STool_Objects.SetActive(objBtnReforge, type == 2);
             // Top anchor offset of the button column: 155 base plus 100 per visible button. With
             // Change and Upgrade shown, 155 + 100 + 100 = 355.
@@ -415,7 +415,7 @@ namespace UI
         {
             // Guard for the level cap, since InitUpgradeScene can run even when the button
             // visibility was not refreshed.
-            if (lastValues.lvl == 13)
+            if (lastValues.lvl == SConst_Main.maxLvl)
             {
                 UITooltips.ShowToolTip(FENNOVO_Localization.GetText("Card_info_max_lvl"));
                 return;
