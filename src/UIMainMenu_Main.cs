@@ -140,7 +140,7 @@ public class UIMainMenu_Main : MonoBehaviour
 	{
 		// Fill width scales with glory_l over valorNeed; e.g. a 400-wide background at 30 of 100
 		// gives 120. valorNeed must not be 0.
-		sprGloryProgressFG.width = (int)(sprGloryProgressBG.width * ((float)Memory.SMem_Player.glory_l / (float)Core.Consts.SConst_Main.valorNeed));
+		sprGloryProgressFG.width = (int)(sprGloryProgressBG.width * ((float)Memory.SMem_Player.glory_l / Core.Consts.SConst_Main.valorNeed));
 		STool_Objects.SetActive(lablKeys.transform.parent.FindChild("BG"), Memory.SMem_Player.keys_l > 0);
 		if (Memory.SMem_Player.keys_l > 0)
 		{

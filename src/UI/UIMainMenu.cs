@@ -107,7 +107,7 @@ namespace UI
 		}
 		public void SwitchToCardsMenu_DeckEnciclopedia(bool isForward, int type)
 		{
-			UIMainMenu_CardsDeck.enciclopedia = (int)(UIMainMenu_CardsDeck.DeckType)type;
+			UIMainMenu_CardsDeck.enciclopedia = type;
 			switcher.SwitchScene(inst.panelCardsDeck.GetComponent<UIPanel>(), isForward);
 		}
 	}

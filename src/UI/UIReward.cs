@@ -153,7 +153,7 @@ namespace UI
 
             if (trCard == null)
             {
-                trCard = (NGUITools.AddChild(objCardOne.transform.FindChild("Anchor/CardAnchor").gameObject, PrefabCollection.Get("CardList")) as GameObject).transform;
+                trCard = NGUITools.AddChild(objCardOne.transform.FindChild("Anchor/CardAnchor").gameObject, PrefabCollection.Get("CardList")).transform;
                 trCard.transform.localScale = Vector3.one * 2;
                 // The card here is display-only, so its collider is off.
                 trCard.GetComponent<BoxCollider2D>().enabled = false;
