@@ -98,7 +98,7 @@ public class UIMainMenu_CardsDeck : MonoBehaviour
 
 		if(enciclopedia > 0)
 		{
-			InitEnciclodepia();
+			InitEnciclopedia();
 		}else
 		{
 			if(isDeck) InitDeck();
@@ -244,7 +244,7 @@ public class UIMainMenu_CardsDeck : MonoBehaviour
 		}
 	}
 
-	void InitEnciclodepia()
+	void InitEnciclopedia()
 	{
 		Awake();
 

@@ -15,7 +15,7 @@ public class UIMainMenu_Main : MonoBehaviour
     /// <summary>
     /// 10800 seconds is three hours; it is the minimum delay before a reminder.
     /// </summary>
-    private const int hours_six = 10800;
+    private const int hours_three = 10800;
 	private const int minHour = 13;
 	private const int maxHour = 21;
 	
@@ -72,7 +72,7 @@ public class UIMainMenu_Main : MonoBehaviour
         // The reminder fires after the longest pending mode timer, but never sooner than three
         // hours.
         int time = Mathf.Max(
-            hours_six,
+            hours_three,
 			Memory.SMem_Timer.timerChallenge.cooldawn,
 			Memory.SMem_Timer.timerChallengeCooldawn.cooldawn,
             Memory.SMem_Timer.timerQuests.cooldawn,

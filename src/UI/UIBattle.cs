@@ -305,7 +305,7 @@ namespace UI {
 		}
 
 		public void PlayHpDamageAnimation (int value, GameObject anchor, float delay, Vector3 from, Vector3 to, string effect) {
-			float animPos = 1;
+			float animDuration = 1;
 			GameObject objHP = poolHpAnim.InitObject (anchor);
 			objHP.GetComponent<UIWidget> ().color = value < 0 ? colGreenHp : colRedHp;
 			objHP.GetComponent<UIWidget> ().alpha = 0f;
@@ -324,19 +324,19 @@ namespace UI {
 			TweenAlpha ta = objHP.GetComponent<TweenAlpha> ();
 			ta.from = 0;
 			ta.to = 1;
-			ta.duration = animPos;
+			ta.duration = animDuration;
 			ta.delay = delay;
 			SCore_Tweens.PlayTweenForward (ta);
 			TweenScale ts = objHP.GetComponent<TweenScale> ();
 			ts.from = Vector3.one * 0.75f;
 			ts.to = Vector3.one * 1.25f;
-			ts.duration = animPos;
+			ts.duration = animDuration;
 			ts.delay = delay;
 			SCore_Tweens.PlayTweenForward (ts);
 			TweenPosition tp = objHP.GetComponent<TweenPosition> ();
 			tp.from = from;
 			tp.to = to;
-			tp.duration = animPos;
+			tp.duration = animDuration;
 			tp.delay = delay;
 			SCore_Tweens.PlayTweenForward (tp);
 
