@@ -28,7 +28,7 @@ public class BackAction : MonoBehaviour
                 UICardInformation.inst.windowAbility.HideWindow();
                 return;
             }
-            if (cardPanelSwitcher == UICardInformation.inst.pnlUpgrade)
+            if (currentCardPanel == UICardInformation.inst.pnlUpgrade)
             {
                 UICardInformation.inst.SwitchToNull(false);
                 return;
@@ -46,7 +46,7 @@ public class BackAction : MonoBehaviour
         if (GameCore.inst.sceneSwitcher.pnlCurrentScene == UIMainMenu.inst.GetComponent<UIPanel>())
         {
             // On the main panel, back closes the admin panel if open, otherwise opens settings.
-            if (mainPanelSwitcher == UIMainMenu.inst.panelMain.GetComponent<UIPanel>())
+            if (currentMenuPanel == UIMainMenu.inst.panelMain.GetComponent<UIPanel>())
             {
                 var admin = UIMainMenu.inst.panelMain.transform.FindChild("AdminPanel/AdminAnchor").gameObject;
                 if (admin.activeSelf)
@@ -55,12 +55,12 @@ public class BackAction : MonoBehaviour
                     UIMainMenu.inst.SwitchToSettings(true);
             }
             else
-                if (mainPanelSwitcher == UIMainMenu.inst.panelCards.GetComponent<UIPanel>())
+                if (currentMenuPanel == UIMainMenu.inst.panelCards.GetComponent<UIPanel>())
             {
                 UIMainMenu.inst.panelCards.BackAction();
             }
             else
-                if (mainPanelSwitcher == UIMainMenu.inst.panelCardsDeck.GetComponent<UIPanel>())
+                if (currentMenuPanel == UIMainMenu.inst.panelCardsDeck.GetComponent<UIPanel>())
             {
                 // A positive enciclopedia value means the deck view was opened from the
                 // encyclopedia, so back returns there and clears it.
@@ -75,31 +75,31 @@ public class BackAction : MonoBehaviour
                 }
             }
             else
-                if (mainPanelSwitcher == UIMainMenu.inst.panelEnciclopedi.GetComponent<UIPanel>())
+                if (currentMenuPanel == UIMainMenu.inst.panelEnciclopedi.GetComponent<UIPanel>())
             {
                 UIMainMenu.inst.SwitchToCardsMenu_Back();
             }
             else
-                if (mainPanelSwitcher == UIMainMenu_Shop.inst.GetComponent<UIPanel>()
-                  || mainPanelSwitcher == UIMainMenu.inst.panelSettings.GetComponent<UIPanel>()
-                  || mainPanelSwitcher == UIMainMenu.inst.panelBattleChallenge.GetComponent<UIPanel>()
-                  || mainPanelSwitcher == UIMainMenu.inst.panelBattleQuests.GetComponent<UIPanel>()
-                  || mainPanelSwitcher == UIMainMenu_Battle_Story.inst.GetComponent<UIPanel>())
+                if (currentMenuPanel == UIMainMenu_Shop.inst.GetComponent<UIPanel>()
+                  || currentMenuPanel == UIMainMenu.inst.panelSettings.GetComponent<UIPanel>()
+                  || currentMenuPanel == UIMainMenu.inst.panelBattleChallenge.GetComponent<UIPanel>()
+                  || currentMenuPanel == UIMainMenu.inst.panelBattleQuests.GetComponent<UIPanel>()
+                  || currentMenuPanel == UIMainMenu_Battle_Story.inst.GetComponent<UIPanel>())
             {
                 UIMainMenu.inst.SwitchToMainMenu_Back();
             }
             else
-                if (mainPanelSwitcher == UIMainMenu_Shop_Bossters.inst.GetComponent<UIPanel>()
-                  || mainPanelSwitcher == UIMainMenu_Shop_Premium.inst.GetComponent<UIPanel>()
-                  || mainPanelSwitcher == UIMainMenu_Shop_Gold.inst.GetComponent<UIPanel>()
-                  || mainPanelSwitcher == UIMainMenu_Shop_Resourses.inst.GetComponent<UIPanel>()
+                if (currentMenuPanel == UIMainMenu_Shop_Bossters.inst.GetComponent<UIPanel>()
+                  || currentMenuPanel == UIMainMenu_Shop_Premium.inst.GetComponent<UIPanel>()
+                  || currentMenuPanel == UIMainMenu_Shop_Gold.inst.GetComponent<UIPanel>()
+                  || currentMenuPanel == UIMainMenu_Shop_Resourses.inst.GetComponent<UIPanel>()
                 )
             {
                 UIMainMenu_Shop.Init(false);
             }
             else
             {
-                Debug.LogError(mainPanelSwitcher.gameObject.name);
+                Debug.LogError(currentMenuPanel.gameObject.name);
             }
         }
         else
@@ -114,14 +114,14 @@ public class BackAction : MonoBehaviour
         }
     }
 
-    public static UIPanel mainPanelSwitcher
+    public static UIPanel currentMenuPanel
     {
         get
         {
             return UIMainMenu.inst.GetComponent<FENNOVO_SceneSwitcher>().pnlCurrentScene;
         }
     }
-    public static UIPanel cardPanelSwitcher
+    public static UIPanel currentCardPanel
     {
         get
         {

@@ -62,7 +62,7 @@ public class UIHeader : MonoBehaviour
 		bool isSettings = false;
 
 		if(GameCore.inst.sceneSwitcher.pnlCurrentScene == UI.UIMainMenu.inst.GetComponent<UIPanel>() &&
-			BackAction.mainPanelSwitcher == UI.UIMainMenu.inst.panelMain.GetComponent<UIPanel>())
+			BackAction.currentMenuPanel == UI.UIMainMenu.inst.panelMain.GetComponent<UIPanel>())
 				isSettings = true;
 
 		sprIcoButton.sprite2D = isSettings ? SpriteCollection.inst.sprIcoSettingsButton : SpriteCollection.inst.sprIcoBackButton;

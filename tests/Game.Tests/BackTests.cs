@@ -11,13 +11,13 @@ namespace Game.Tests
 		static string Back()
 		{
 			Play.Do("key Escape", "wait 1");
-			return BackAction.mainPanelSwitcher.name;
+			return BackAction.currentMenuPanel.name;
 		}
 
 		static string Open(string button)
 		{
 			Play.Do("click " + menu + button, "wait 1");
-			return BackAction.mainPanelSwitcher.name;
+			return BackAction.currentMenuPanel.name;
 		}
 
 		[Fact]
@@ -86,7 +86,7 @@ namespace Game.Tests
 
 			Play.Do("key Escape", "wait 1", "send UI Root/Camera/Tooltips OnDialogOk", "wait 1");
 			Assert.False(Play.Active("UI Root/Camera/Scenes/Battle"));
-			Assert.Equal("panelMain", BackAction.mainPanelSwitcher.name);
+			Assert.Equal("panelMain", BackAction.currentMenuPanel.name);
 		}
 	}
 }
