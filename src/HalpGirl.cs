@@ -89,11 +89,11 @@ public class HalpGirl : MonoBehaviour
         SetDelay (0f);
     }
 
-    public void SetDelay (float sd)
+    public void SetDelay (float delay)
     {
         foreach (UITweener tw in listTweens)
         {
-            tw.delay = sd;
+            tw.delay = delay;
         }
     }
 

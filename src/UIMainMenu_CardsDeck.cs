@@ -169,15 +169,15 @@ public class UIMainMenu_CardsDeck : MonoBehaviour
 		{
 			GameObject card = poolCards.InitObject(scroller.gameObject);
 
-			int num = i % 3;
-			int num2 = i / 3;
+			int column = i % 3;
+			int row = i / 3;
 
-			card.transform.localPosition = Vector3.up * (-300 * num2);
+			card.transform.localPosition = Vector3.up * (-300 * row);
 
-			if(num == 0)
+			if(column == 0)
 			{
 				card.transform.localPosition += Vector3.right * (-200);
-			}else if(num == 1)
+			}else if(column == 1)
 			{
 				card.transform.localPosition += Vector3.right * (0);
 			}else
@@ -215,15 +215,15 @@ public class UIMainMenu_CardsDeck : MonoBehaviour
 		{
 			GameObject card = poolCards.InitObject(scroller.gameObject);
 
-			int num = i % 3;
-			int num2 = i / 3;
+			int column = i % 3;
+			int row = i / 3;
 
-			card.transform.localPosition = Vector3.up * (-300 * num2);
+			card.transform.localPosition = Vector3.up * (-300 * row);
 
-			if(num == 0)
+			if(column == 0)
 			{
 				card.transform.localPosition += Vector3.right * (-200);
-			}else if(num == 1)
+			}else if(column == 1)
 			{
 				card.transform.localPosition += Vector3.right * (0);
 			}else
@@ -263,15 +263,15 @@ public class UIMainMenu_CardsDeck : MonoBehaviour
 		{
 			GameObject card = poolCards.InitObject(scroller.gameObject);
 
-			int num = i % 3;
-			int num2 = i / 3;
+			int column = i % 3;
+			int row = i / 3;
 
-			card.transform.localPosition = Vector3.up * (-300 * num2);
+			card.transform.localPosition = Vector3.up * (-300 * row);
 
-			if(num == 0)
+			if(column == 0)
 			{
 				card.transform.localPosition += Vector3.right * (-200);
-			}else if(num == 1)
+			}else if(column == 1)
 			{
 				card.transform.localPosition += Vector3.right * (0);
 			}else

@@ -79,13 +79,13 @@ public class UIMainMenu_Enciclopedia : MonoBehaviour
 	/// </summary>
 	void CheckState(FENNOVO_Button btn, int count, int val)
 	{
-		bool bb = count >= 10;
+		bool isOpen = count >= 10;
 
-		STool_Objects.SetActive(btn.transform.FindChild("ICO/Label"), bb);
-		STool_Objects.SetActive(btn.transform.FindChild("ICO/LabelDisable"), !bb);
-		btn.transform.FindChild("ICO").GetComponent<UI2DSprite>().color = bb ? Color.white : Color.gray;
+		STool_Objects.SetActive(btn.transform.FindChild("ICO/Label"), isOpen);
+		STool_Objects.SetActive(btn.transform.FindChild("ICO/LabelDisable"), !isOpen);
+		btn.transform.FindChild("ICO").GetComponent<UI2DSprite>().color = isOpen ? Color.white : Color.gray;
 
-		if(!bb)
+		if(!isOpen)
 			btn.transform.FindChild("ICO/LabelDisable").GetComponent<UILabel>().text = FENNOVO_Localization.GetText("enciclopedia_disable_" + val.ToString()) + "\n\n" + count + "/10";
 	}
 }

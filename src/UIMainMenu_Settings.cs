@@ -43,11 +43,11 @@ public class UIMainMenu_Settings : MonoBehaviour
 	public void UpdateNotif()
 	{
 		// 0 means notifications are on; turning them off also cancels any already scheduled.
-		bool bb = SMem_Player.set_notif == 0;
+		bool isNotifOn = SMem_Player.set_notif == 0;
 
-		STool_Objects.SetActive(objNotifications, bb);
+		STool_Objects.SetActive(objNotifications, isNotifOn);
 
-		if(!bb)
+		if(!isNotifOn)
 		{
 			Assets.SimpleAndroidNotifications.NotificationManager.CancelAll();
 		}

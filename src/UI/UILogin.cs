@@ -143,7 +143,7 @@ namespace UI
 			// length, 3 symbol, 4 first character, drawn in red), 11 to 13 are password hints (12
 			// length, 13 symbol). The "{0}" parameter in each localized string takes the colour
 			// tag.
-			EventDelegate cs = new EventDelegate(() =>
+			EventDelegate descrProducer = new EventDelegate(() =>
 			{
 				switch (newGameDescrStateValue) 
 				{
@@ -192,7 +192,7 @@ namespace UI
 				}
 			});
 
-			newGameDescr.SetValue (cs);
+			newGameDescr.SetValue (descrProducer);
 		}
 
 		/// <summary>
