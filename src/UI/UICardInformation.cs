@@ -376,9 +376,7 @@ namespace UI
             
             posRemember = lastValues.pos;
             Debug.Log ("Change Card");
-#pragma warning disable 168
             UIMainMenu.inst.panelCardsDeck.ChooseCard (true);
-#pragma warning restore 168
             HideInfo ();
         }
 
