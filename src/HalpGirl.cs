@@ -89,11 +89,11 @@ public class HalpGirl : MonoBehaviour
         SetDelay (0f);
     }
 
-    public void SetDelay (float sd)
+    public void SetDelay (float delay)
     {
         foreach (UITweener tw in listTweens)
         {
-            tw.delay = sd;
+            tw.delay = delay;
         }
     }
 
@@ -108,8 +108,8 @@ public class HalpGirl : MonoBehaviour
         if (num >= dialogs_x)
             return;
         
-        // 5 is dialogs_y; a step past the last column ends the dialog as if the slot were empty.
-        if (step >= 5)
+        // A step past the last column ends the dialog as if the slot were empty.
+        if (step >= dialogs_y)
             currenText = null;
         else
             currenText = dialogs[num, step];

@@ -98,7 +98,7 @@ public class UIMainMenu_CardsDeck : MonoBehaviour
 
 		if(enciclopedia > 0)
 		{
-			InitEnciclodepia();
+			InitEnciclopedia();
 		}else
 		{
 			if(isDeck) InitDeck();
@@ -165,19 +165,19 @@ public class UIMainMenu_CardsDeck : MonoBehaviour
 
 		// Grid example: i = 7 gives row 2 (y = -600) and column 1 (x = 0); columns sit at x =
 		// -200, 0 and 200.
-		for (int i = 0; i < 30; i++)
+		for (int i = 0; i < SConst_Main.deckMaxCards; i++)
 		{
 			GameObject card = poolCards.InitObject(scroller.gameObject);
 
-			int num = i % 3;
-			int num2 = i / 3;
+			int column = i % 3;
+			int row = i / 3;
 
-			card.transform.localPosition = Vector3.up * (-300 * num2);
+			card.transform.localPosition = Vector3.up * (-300 * row);
 
-			if(num == 0)
+			if(column == 0)
 			{
 				card.transform.localPosition += Vector3.right * (-200);
-			}else if(num == 1)
+			}else if(column == 1)
 			{
 				card.transform.localPosition += Vector3.right * (0);
 			}else
@@ -215,15 +215,15 @@ public class UIMainMenu_CardsDeck : MonoBehaviour
 		{
 			GameObject card = poolCards.InitObject(scroller.gameObject);
 
-			int num = i % 3;
-			int num2 = i / 3;
+			int column = i % 3;
+			int row = i / 3;
 
-			card.transform.localPosition = Vector3.up * (-300 * num2);
+			card.transform.localPosition = Vector3.up * (-300 * row);
 
-			if(num == 0)
+			if(column == 0)
 			{
 				card.transform.localPosition += Vector3.right * (-200);
-			}else if(num == 1)
+			}else if(column == 1)
 			{
 				card.transform.localPosition += Vector3.right * (0);
 			}else
@@ -244,7 +244,7 @@ public class UIMainMenu_CardsDeck : MonoBehaviour
 		}
 	}
 
-	void InitEnciclodepia()
+	void InitEnciclopedia()
 	{
 		Awake();
 
@@ -263,15 +263,15 @@ public class UIMainMenu_CardsDeck : MonoBehaviour
 		{
 			GameObject card = poolCards.InitObject(scroller.gameObject);
 
-			int num = i % 3;
-			int num2 = i / 3;
+			int column = i % 3;
+			int row = i / 3;
 
-			card.transform.localPosition = Vector3.up * (-300 * num2);
+			card.transform.localPosition = Vector3.up * (-300 * row);
 
-			if(num == 0)
+			if(column == 0)
 			{
 				card.transform.localPosition += Vector3.right * (-200);
-			}else if(num == 1)
+			}else if(column == 1)
 			{
 				card.transform.localPosition += Vector3.right * (0);
 			}else
