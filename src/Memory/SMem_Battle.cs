@@ -64,7 +64,7 @@ namespace Memory
 			id = newId;
 			lvl = newLvl;
 			
-			int count;
+			int otherCardId;
 			int bonus;
 				if (isFull){
 				
@@ -84,9 +84,9 @@ namespace Memory
 					// Start abilities aimed at the other side act on the slot with the same index,
 					// the card directly opposite.
 					if (SConst_Cards.cardsList[id].CAT == SConst_Cards.CardAbilityType.BlockNeighborSkill){
-						count = GetPlayer(!isPlayer).field.cards[cardNum].id;
+						otherCardId = GetPlayer(!isPlayer).field.cards[cardNum].id;
 						
-						if (count >= 0){
+						if (otherCardId >= 0){
 							GetPlayer(!isPlayer).field.cards[cardNum].isShutuping = true;
 						}
 					} else if (SConst_Cards.cardsList[id].CAT == SConst_Cards.CardAbilityType.HealAllWhenStart){
@@ -95,9 +95,9 @@ namespace Memory
 						bonus = SConst_Cards.cardsList[newId].getAttack(newLvl) / 2;	
 						for (int i = 0; i < 4; i++){
 							if (i != cardNum){
-								count = GetPlayer(isPlayer).field.cards[i].id;
+								otherCardId = GetPlayer(isPlayer).field.cards[i].id;
 					
-								if (count >= 0){
+								if (otherCardId >= 0){
 									GetPlayer(isPlayer).field.cards[i].Heal(bonus, true);
 									if (isPlayer) SMem_Quests.IncrementQuest(4, 1);	//HEAL
 								}
@@ -117,18 +117,18 @@ namespace Memory
 					} else if (SConst_Cards.cardsList[id].CAT == SConst_Cards.CardAbilityType.ReturnHeighborWhenStart){
 						
 						// Num and level are read before Reset, because Reset clears them.
-						int ChildNum = GetPlayer(!isPlayer).field.cards[cardNum].num;
-						count = GetPlayer(!isPlayer).field.cards[cardNum].id;
+						int otherCardNum = GetPlayer(!isPlayer).field.cards[cardNum].num;
+						otherCardId = GetPlayer(!isPlayer).field.cards[cardNum].id;
 						bonus = GetPlayer(!isPlayer).field.cards[cardNum].lvl;
 						
-						if (count >= 0){
+						if (otherCardId >= 0){
 							GetPlayer(!isPlayer).field.cards[cardNum].Reset();
 							
-							GetPlayer(!isPlayer).deck.AddAsDeck(ChildNum);
+							GetPlayer(!isPlayer).deck.AddAsDeck(otherCardNum);
 							UIBattle.inst.GetCardAtPos(cardNum, !isPlayer).PlayDestroyAnimation();
 							
 							if (!isPlayer){
-								ActionsParser.ui.deck.InitNewCard(ChildNum);
+								ActionsParser.ui.deck.InitNewCard(otherCardNum);
 							} else {
 								ActionsParser.UpdateTargetCardNum(false);
 							}
