@@ -200,21 +200,21 @@ namespace Memory
 				private void SetStatePos(int pos, int val)
 				{
 					int iState = state;
-					int CurrrentStatePos = (iState/pos) % 10;
+					int currentStatePos = (iState/pos) % 10;
 					
 					if (val == 0){
-						if (CurrrentStatePos > 0){
-							iState -= pos * CurrrentStatePos;
+						if (currentStatePos > 0){
+							iState -= pos * currentStatePos;
 							state = iState;
 						}
 					} else {
-						if (CurrrentStatePos < 3){
-							int newStatePos = CurrrentStatePos + val;
+						if (currentStatePos < 3){
+							int newStatePos = currentStatePos + val;
 							if (newStatePos > 3){
 								newStatePos = 3;
 							}
 							
-							iState -= pos * CurrrentStatePos;
+							iState -= pos * currentStatePos;
 							iState += pos * newStatePos;
 						
 							state = iState;
