@@ -513,9 +513,9 @@ namespace Memory
 					return false;
 				}
 				
-				int cardNum = deck.cards[deckPos].id;
+				int cardId = deck.cards[deckPos].id;
 				
-				if (CheckManaCost(SConst_Cards.cardsList[cardNum].cost)){
+				if (CheckManaCost(SConst_Cards.cardsList[cardId].cost)){
 					
 				
 					field.cards[fieldPos].SetStats(deck.cards[deckPos].num, true);
@@ -641,14 +641,14 @@ namespace Memory
 			CardStats CS = GetPlayer(isPlayer).field.cards[fieldFrom];	//активированная	
 			CardStats CS2 = null;
 			
-			int numCard = CS.id;
+			int cardId = CS.id;
 			
-			if (numCard < 0){
+			if (cardId < 0){
 				Debug.LogError("В слоте нет карты "+fieldFrom);
 				return false;
 			}
 
-			SConst_Cards.CardSkillType  skillType = SConst_Cards.cardsList[numCard].CST;
+			SConst_Cards.CardSkillType  skillType = SConst_Cards.cardsList[cardId].CST;
 			
 			if (skillType == SConst_Cards.CardSkillType.None){
 				Debug.LogError("Карта не имеет Skill");
