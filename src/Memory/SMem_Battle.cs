@@ -639,7 +639,6 @@ namespace Memory
 			
 			
 			CardStats CS = GetPlayer(isPlayer).field.cards[fieldFrom];	//активированная	
-			CardStats CS2 = null;
 			
 			int cardId = CS.id;
 			
@@ -880,13 +879,11 @@ namespace Memory
 				case SConst_Cards.CardSkillType.Mana:
 					GCore_Effects.InitEffect(GCore_Effects.dEffects[GCore_Effects.effectType.Magick], UIBattle.inst.GetCardAtPos(fieldFrom, isPlayer).gameObject, 555);
 					
-					// The side is copied before the delayed call and used for the mana label. The
-					// mana itself is added after 0.25s.
-					bool isP = isPlayer;
+					// The mana label's effect and the mana itself follow after 0.25s.
 					GameCore.listEvents.Add(new GameCore.DelaySystem(0.25f, new EventDelegate(
 						delegate ()
 						{
-							if (isP){
+							if (isPlayer){
 								GCore_Effects.InitEffect(GCore_Effects.dEffects[GCore_Effects.effectType.EffectMana], UIBattle.inst.labelMpPlayer.gameObject, 555);
 							} else {
 								GCore_Effects.InitEffect(GCore_Effects.dEffects[GCore_Effects.effectType.EffectMana], UIBattle.inst.labelMpTarget.gameObject, 555);
