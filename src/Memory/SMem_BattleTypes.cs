@@ -54,7 +54,7 @@ public class SMem_BattleTypes : MonoBehaviour{
 			}
 			// Эволюция карт (РВК)
 			else if (mType == 3) {
-				SMem_Player.PrepareReward(rew_gm_l, 200, 150, 250, 2, rew_gm_w, 0, 60);
+				SMem_Player.PrepareReward(20, 200, 150, 250, 2, 40, 0, 60);
 				// Rating scales with story wins against the card list length. With 220 cards,
 				// story 10 gives 10*22000/220 = 1000.
 				GenerateTargetDeck( (int)((float)(story*22000) / (float)SConst_Cards.cardsList.Length) );
@@ -227,7 +227,7 @@ public class SMem_BattleTypes : MonoBehaviour{
 					fast_match_rating += 100;
 				
 				else
-					fast_match_rating +=  rew_ex_w;
+					fast_match_rating +=  50;
 			}
 			else {
 				// A loss while above the stored max costs 250, otherwise 50. The result never goes
@@ -235,7 +235,7 @@ public class SMem_BattleTypes : MonoBehaviour{
 				if (r > fast_match_rating_max)
 					r -= 250;
 				else
-					r -= rew_ex_w;
+					r -= 50;
 				if (r < 0) r = 0;
 				fast_match_rating = r;
 			}
