@@ -79,10 +79,10 @@ public class SMem_BattleTypes : MonoBehaviour{
 			else {
 				// lastRating is set by GenerateTargetDeck above, so this must run after the reward
 				// block. For example, rating 2000 gives 2000/400 = 5, so br = 125.
-				int raitbr = lastRating / 400;
-				if (raitbr > 100)
-					raitbr = 100;
-				br = 100 + raitbr *5;
+				int ratingSteps = lastRating / 400;
+				if (ratingSteps > 100)
+					ratingSteps = 100;
+				br = 100 + ratingSteps *5;
 			}
 			
 			SMem_Battle.target.ReInit(
@@ -288,14 +288,14 @@ public class SMem_BattleTypes : MonoBehaviour{
 			// Each slot's level is rating/300 scaled by a random factor in [0.5, 1.5). The
 			// fractional part becomes the chance of one extra level, so 450 gives a mean of about
 			// 1.5.
-			float rating15 = (float)rating / 300;
+			float meanLevel = (float)rating / 300;
 			
 			for (int i = 0; i < 30; i++)  {
-				float buf1 = rating15 * (0.5f + Random.value);
-				int buf2 = (int)buf1;
-				if ( (Random.value - (buf1-buf2)) < 0 ) {
+				float rawLevel = meanLevel * (0.5f + Random.value);
+				int level = (int)rawLevel;
+				if ( (Random.value - (rawLevel-level)) < 0 ) {
 					
-					buf2++;
+					level++;
 				}
 				
 				int rarityBuf =0;
@@ -303,14 +303,14 @@ public class SMem_BattleTypes : MonoBehaviour{
 					// High levels are traded for rarity: each step raises rarity by one and costs
 					// 3 levels, up to three steps. Levels above 13 always trade, and 14 becomes
 					// rarity 1, level 11. The final level is capped at 13.
-					if (buf2 > 13 || (buf2 > 7 && Random.value > 0.75f) || (buf2 > 4 && Random.value > 0.4f) ) {
+					if (level > 13 || (level > 7 && Random.value > 0.75f) || (level > 4 && Random.value > 0.4f) ) {
 						rarityBuf++;
-						buf2-=3;
+						level-=3;
 					}
 					else 
 						break;
 				}
-				if (buf2>13) buf2 = 13;
+				if (level>13) level = 13;
 				
 				// In story mode the first slots use the card with id equal to the story counter. A
 				// card costing more than 4 uses two of the 8 budget units, so fewer copies are
@@ -319,36 +319,36 @@ public class SMem_BattleTypes : MonoBehaviour{
 					firstCount--;
 					if (!dictCounter.ContainsKey(cardFirst))
 						dictCounter[cardFirst] = 2;
-					SetTargetCard(cardFirst, buf2, i);
+					SetTargetCard(cardFirst, level, i);
 					if (SConst_Cards.cardsList[cardFirst].cost > 4) {
 						firstCount--;
 					}
 					continue;
 				}
 				
-				bool isSerch = false;
+				bool isFound = false;
 				
 				// Ten tries to draw a card of this rarity with fewer than 2 copies. If all tries
 				// fail, card 0 fills the slot.
-				for (int j = 0; j < 10 && isSerch == false; j++) {
+				for (int j = 0; j < 10 && isFound == false; j++) {
 					int cardBuf = SConst_Cards.GetRandomRarityId(rarityBuf);
 					if (dictCounter.ContainsKey(cardBuf)) {
 						if (dictCounter[cardBuf] >= 2)
 							continue;
 						else {
 							dictCounter[cardBuf] = 2;
-							isSerch = true;
+							isFound = true;
 						}
 					} else {
 						dictCounter[cardBuf] = 1;
-						isSerch = true;
+						isFound = true;
 					}
-					if (isSerch) {
-						SetTargetCard(cardBuf, buf2, i);
+					if (isFound) {
+						SetTargetCard(cardBuf, level, i);
 					}
 				}
-				if (!isSerch) {
-					SetTargetCard(0, buf2, i);
+				if (!isFound) {
+					SetTargetCard(0, level, i);
 				}
 			}
 			
