@@ -502,8 +502,8 @@ public class SMem_Player : MonoBehaviour {
 	}
 	
 	//Функция выдачи карт в репозиторий из наборов (бохи)
-	private static void CardPack (int val) {
-		switch (val) {
+	private static void CardPack (int packType) {
+		switch (packType) {
 			case 1 :	//обычная боха
 				enc_1++;
 				
@@ -551,18 +551,18 @@ public class SMem_Player : MonoBehaviour {
 	
 
 	//функция выдачи одной карты для анимации ответа. (например в режиме развития карт в битве)
-	public static void CardOne (int val) {
-		int rr = SConst_Cards.GetRarityBuId(val);
+	public static void CardOne (int cardId) {
+		int rarity = SConst_Cards.GetRarityBuId(cardId);
 		// Rarity 0 cards change no counter.
-		if( rr == 1)
+		if( rarity == 1)
 			enc_1++;
-		else if( rr == 2)
+		else if( rarity == 2)
 			enc_2++;
-		else if( rr == 3)
+		else if( rarity == 3)
 			enc_3++;
 		
 		repoNum ++;
-		SetCard( val, 0, repoNum-1, false );
+		SetCard( cardId, 0, repoNum-1, false );
 	}
 	
 	//функция выдачи награды за медали (клю)
