@@ -81,19 +81,19 @@ namespace UI.Battle {
 						break;
 						
 						case 'S':
-                            // Format "S" + side (1 = player) + skill number + target slot, each
+                            // Format "S" + side (1 = player) + caster's slot + target slot, each
                             // one digit. A target of 9 means the skill takes no target.
                             bool isPlayer = (int.Parse(listActions[0][1].ToString()) == 1);
-                            int num = int.Parse(listActions[0][2].ToString());
-                            int pos = int.Parse(listActions[0][3].ToString());
-                            if (pos != 9) {
-                                if (SMem_Battle.UseSkillWithTarget(num, pos, isPlayer)) {
+                            int fieldFrom = int.Parse(listActions[0][2].ToString());
+                            int fieldTo = int.Parse(listActions[0][3].ToString());
+                            if (fieldTo != 9) {
+                                if (SMem_Battle.UseSkillWithTarget(fieldFrom, fieldTo, isPlayer)) {
                                     // The pause is set only when the skill was actually used, so a
                                     // failed use lets the next action follow at once.
                                     actionTimer = 1;
                                 }
                             } else {
-                                if (SMem_Battle.UseSkill(num, isPlayer)) {
+                                if (SMem_Battle.UseSkill(fieldFrom, isPlayer)) {
                                     actionTimer = 1;
                                 }
                             }
@@ -207,10 +207,10 @@ namespace UI.Battle {
                                         // "EC" + two single digits. The first is passed to
                                         // TryActivateCard along with the second, and the second is
                                         // the field slot that gets the anchor animation.
-                                        int num1 = int.Parse(listActions[0].Substring(2, 1));
-                                        int num2 = int.Parse(listActions[0].Substring(3, 1));
-                                        if (SMem_Battle.target.TryActivateCard(num1, num2)) {
-                                            UIBattle.poolCards.InitObject(ui.objAnchorsTarget[num2].gameObject).GetComponent<CardComponent>().PlayTargetInitAnimation(0.2f, num2);
+                                        int deckPos = int.Parse(listActions[0].Substring(2, 1));
+                                        int fieldPos = int.Parse(listActions[0].Substring(3, 1));
+                                        if (SMem_Battle.target.TryActivateCard(deckPos, fieldPos)) {
+                                            UIBattle.poolCards.InitObject(ui.objAnchorsTarget[fieldPos].gameObject).GetComponent<CardComponent>().PlayTargetInitAnimation(0.2f, fieldPos);
                                         }
                                         
 										UpdateManaAll();                                        
@@ -255,14 +255,14 @@ namespace UI.Battle {
 								case 'P':
 									// "MP"/"MT" + number set that side's current mana directly,
 									// e.g. "MP3" sets the player's mana to 3.
-									int maxPlayer = int.Parse(listActions[0].Substring(2));
-									SMem_Battle.player.mp = maxPlayer;
+									int manaPlayer = int.Parse(listActions[0].Substring(2));
+									SMem_Battle.player.mp = manaPlayer;
 									ui.labelMpPlayer.text = SMem_Battle.player.strManaValue;
 								break;
 								
 								case 'T':
-									int maxTarget = int.Parse(listActions[0].Substring(2));
-									SMem_Battle.target.mp = maxTarget;
+									int manaTarget = int.Parse(listActions[0].Substring(2));
+									SMem_Battle.target.mp = manaTarget;
 									ui.labelMpTarget.text = SMem_Battle.target.strManaValue;
 								break;
 								
