@@ -55,22 +55,22 @@ namespace UI.Battle
 							case Core.Consts.SConst_Cards.CardSkillType.ShutUping:
 							case Core.Consts.SConst_Cards.CardSkillType.FireCard:
 								if(aimNum == 9){
-									bool haveNotFull = false;
+									bool hasTarget = false;
 									// A -1 entry keeps that slot's button visible. Empty enemy
 									// slots get their own index, so their buttons are hidden.
 									int[] enables = new int[]{-1, -1, -1, -1};
 
 									for(int i=0; i<4; i++){
-										int notFull =  SMem_Battle.target.field.cards[i].id;
+										int targetCardId =  SMem_Battle.target.field.cards[i].id;
 
-										if(notFull < 0){
+										if(targetCardId < 0){
 											enables[i] = i;
 										} else {
-											haveNotFull = true;
+											hasTarget = true;
 										}
 									}
 
-									if(haveNotFull)
+									if(hasTarget)
 									{
 										DeactivateOneLine(true, enables);
 										this.gameObject.SetActive(true);
@@ -90,23 +90,23 @@ namespace UI.Battle
 							case Core.Consts.SConst_Cards.CardSkillType.ShieldCard:
 							case Core.Consts.SConst_Cards.CardSkillType.ChangePlace:
 								if(aimNum == 9){
-									bool haveNotFull = false;
+									bool hasTarget = false;
 									int[] enables = new int[]{-1, -1, -1, -1};
 
 									for(int i=0; i<4; i++){
-										int cardStat = SMem_Battle.player.field.cards[i].id;
+										int playerCardId = SMem_Battle.player.field.cards[i].id;
 
 										// The caster's own slot is hidden along with empty slots.
 										// A friendly skill needs another card on the player's
 										// side.
-										if(cardStat < 0 || (i == cardNum)){
+										if(playerCardId < 0 || (i == cardNum)){
 											enables[i] = i;
 										} else {
-											haveNotFull = true;
+											hasTarget = true;
 										}
 									}
 
-									if(haveNotFull)
+									if(hasTarget)
 									{
 										DeactivateOneLine(false, enables);
 										this.gameObject.SetActive(true);
