@@ -311,12 +311,11 @@ namespace UI.Battle
             UpdateDark();
             // Lock drag if in field.
 
-            bool cState = isInDeck;
             // Dragging is only enabled while the card is in the hand. A card that leaves the hand
             // during a drag is sent back.
-            GetComponent<UIDragDropItem>().enabled = cState;
+            GetComponent<UIDragDropItem>().enabled = isInDeck;
 
-            if (!cState && isDragged) // Return to container
+            if (!isInDeck && isDragged) // Return to container
             {
                 GetComponent<UIDragDropItem>().interactable = false;
                 UIBattle.inst.deck.PlayCardReturn(this.gameObject);
