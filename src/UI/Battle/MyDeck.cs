@@ -99,7 +99,7 @@ namespace UI.Battle
             this.tweenMain.from = this.anchor.localPosition;
             // Centres the row: with four cards the anchor goes to x = -170 * 3 * 0.5 = -255,
             // placing the middle between slots 1 and 2.
-            this.tweenMain.to = MyDeck.posWidth * Vector3.left * (float)(this.listOfCards.Count - 1) * 0.5f;
+            this.tweenMain.to = MyDeck.posWidth * Vector3.left * (this.listOfCards.Count - 1) * 0.5f;
             this.tweenMain.duration = MyDeck.animTimer;
             this.tweenMain.animationCurve = Core.Global.GCore_CurveCollection.inst.SemiWave;
             Core.Global.SCore_Tweens.PlayTweenForward( this.tweenMain );
@@ -213,7 +213,7 @@ namespace UI.Battle
         public void PlayRefactor()
         {
             this.tweenMain.from = this.anchor.localPosition;
-            this.tweenMain.to = MyDeck.posWidth * Vector3.left * (float)(this.listOfCards.Count - 1) * 0.5f;
+            this.tweenMain.to = MyDeck.posWidth * Vector3.left * (this.listOfCards.Count - 1) * 0.5f;
             this.tweenMain.duration = MyDeck.animTimer;
             this.tweenMain.animationCurve = Core.Global.GCore_CurveCollection.inst.SemiWave;
             Core.Global.SCore_Tweens.PlayTweenForward(this.tweenMain);
