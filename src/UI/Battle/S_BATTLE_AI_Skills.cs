@@ -431,7 +431,7 @@ namespace UI.Battle
                 if (isAdditional) 
                 {
                     int targetCard = -1;
-                    int targetCardHp = -1;
+                    int targetCardDamage = -1;
                     bool firstCycle = true;
 
                     for (int u = 0; u < 4; u++) 
@@ -441,11 +441,11 @@ namespace UI.Battle
                             continue;
 
                         // Same 20% of max HP.
-                        int currentCardHp = Core.Consts.SConst_Cards.cardsList[S_BATTLE_AI.playerField[u]].getHealth(S_BATTLE_AI.playerFieldLvl[u]) * 20 / 100;
+                        int damage = Core.Consts.SConst_Cards.cardsList[S_BATTLE_AI.playerField[u]].getHealth(S_BATTLE_AI.playerFieldLvl[u]) * 20 / 100;
 
                         bool currentCardFireStat = S_BATTLE_AI.playerFieldFired[u];
 
-                        if (currentCardHp > targetCardHp || firstCycle && currentCardFireStat == false) 
+                        if (damage > targetCardDamage || firstCycle && currentCardFireStat == false) 
                         {
                             if(firstCycle == false && currentCardFireStat == true)
                             {
@@ -453,7 +453,7 @@ namespace UI.Battle
                             }
                             else
                             {
-                                targetCardHp = currentCardHp;
+                                targetCardDamage = damage;
                                 targetCard = u;
                                 firstCycle = currentCardFireStat;
                             }
@@ -469,14 +469,14 @@ namespace UI.Battle
                         if(IsCardWillBeDestroyd(u)) 
                             continue;
                         
-                        int currentCardHp = Core.Consts.SConst_Cards.cardsList[S_BATTLE_AI.playerField[u]].getHealth(S_BATTLE_AI.playerFieldLvl[u]) * 20 / 100;
+                        int damage = Core.Consts.SConst_Cards.cardsList[S_BATTLE_AI.playerField[u]].getHealth(S_BATTLE_AI.playerFieldLvl[u]) * 20 / 100;
 
                         // When the opposing opponent card is ready to act (ActionStat >= 2), its
                         // AP counts toward the kill.
                         if (S_BATTLE_AI.targetField[u] >= 0 && S_BATTLE_AI.targetFieldActionStat[u] >= 2)
-                            currentCardHp = currentCardHp + S_BATTLE_AI.targetFieldAp[u];
+                            damage = damage + S_BATTLE_AI.targetFieldAp[u];
 
-                        if (S_BATTLE_AI.playerFieldHp[u] <= currentCardHp)
+                        if (S_BATTLE_AI.playerFieldHp[u] <= damage)
                             return InitSkill(ST, i, u);
                     }
                 }
@@ -531,12 +531,12 @@ namespace UI.Battle
                         if(IsCardWillBeDestroyd(u))
                             continue;
 
-                        int currentCardHp = Core.Consts.SConst_Cards.cardsList[S_BATTLE_AI.playerField[u]].getHealth(S_BATTLE_AI.playerFieldLvl[u]) * 20 / 100;
+                        int damage = Core.Consts.SConst_Cards.cardsList[S_BATTLE_AI.playerField[u]].getHealth(S_BATTLE_AI.playerFieldLvl[u]) * 20 / 100;
 
                         if (S_BATTLE_AI.targetField[u] >= 0 && S_BATTLE_AI.targetFieldActionStat[u] >= 2)
-                            currentCardHp = currentCardHp + S_BATTLE_AI.targetFieldAp[u];
+                            damage = damage + S_BATTLE_AI.targetFieldAp[u];
 
-                        if (S_BATTLE_AI.playerFieldHp[u] <= currentCardHp)
+                        if (S_BATTLE_AI.playerFieldHp[u] <= damage)
                         {
                             success = true;
                             break;
@@ -570,15 +570,15 @@ namespace UI.Battle
                 if (isAdditional) 
                 {
                     int target = -1;
-                    int sumHp = -1;
+                    int targetCardAp = -1;
 
                     for (int u = 0; u < 4; u++) 
                     {
                         if(i != u)
                             if(S_BATTLE_AI.targetField[u] >= 0)
-                                if (S_BATTLE_AI.targetFieldAp[u] > sumHp) 
+                                if (S_BATTLE_AI.targetFieldAp[u] > targetCardAp) 
                                 {
-                                    sumHp = S_BATTLE_AI.targetFieldAp[u];
+                                    targetCardAp = S_BATTLE_AI.targetFieldAp[u];
                                     target = u;
                                 }
                     }
@@ -720,10 +720,9 @@ namespace UI.Battle
                             continue;
 
                         int targetCardAp =  S_BATTLE_AI.targetFieldAp[u];
-                        // Despite the name, this holds the player card's HP.
-                        int playerCardDmg = S_BATTLE_AI.playerFieldHp[u];
+                        int playerCardHp = S_BATTLE_AI.playerFieldHp[u];
                         
-                        if(targetCardAp * 2 >= playerCardDmg) 
+                        if(targetCardAp * 2 >= playerCardHp) 
                             return InitSkill(ST, i, u);
                     }
                 }
@@ -1004,23 +1003,23 @@ namespace UI.Battle
         {
             get 
             {
-                int manaMaval = 0;
+                int mana = 0;
 
                 SConst_Cards.CardSkillType ST = SConst_Cards.CardSkillType.Mana;
                 int cost = SConst_Cards.skillCost[ST];
                 if(cost > S_BATTLE_AI.mana_have) 
-                    return manaMaval;
+                    return mana;
 
                 for (int i = 0; i < 4; i++) 
                 {
                     if (CanNotUseSkill(ST, i)) 
                         continue;
 
-                    manaMaval += 2;
+                    mana += 2;
                 }
 
 
-                return manaMaval; 
+                return mana; 
             }
         }
 
@@ -1033,7 +1032,7 @@ namespace UI.Battle
         public static void useManaSkill(int manaCount)
         {
             SConst_Cards.CardSkillType ST = SConst_Cards.CardSkillType.Mana;
-            List<int> killedCardList = new List<int>();
+            List<int> usedCardList = new List<int>();
 
             while(manaCount > 0)
             {
@@ -1042,7 +1041,7 @@ namespace UI.Battle
 
                 for (int i = 0; i < 4; i++)
                 {
-                    if (killedCardList.Contains(i))
+                    if (usedCardList.Contains(i))
                         continue;
 
                     if (CanNotUseSkill(ST, i))
@@ -1059,7 +1058,7 @@ namespace UI.Battle
                 {
                     for (int i = 0; i < 4; i++)
                     {
-                        if (killedCardList.Contains(i))
+                        if (usedCardList.Contains(i))
                             continue;
 
                         if (CanNotUseSkill(ST, i))
@@ -1077,7 +1076,7 @@ namespace UI.Battle
                 { 
 					for (int i = 0; i < 4; i++)
 					{
-                        if (killedCardList.Contains(i))
+                        if (usedCardList.Contains(i))
                             continue;
 
                         if (CanNotUseSkill(ST, i))
@@ -1092,7 +1091,7 @@ namespace UI.Battle
                 }
 			    if(lowestTargetCard >= 0)
 				{
-                    killedCardList.Add(lowestTargetCard);
+                    usedCardList.Add(lowestTargetCard);
 					ActionsParser.listActions.Add("S2" + lowestTargetCard + intAllTargets);
 				}
 				else
