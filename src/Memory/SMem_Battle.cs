@@ -64,7 +64,7 @@ namespace Memory
 			id = newId;
 			lvl = newLvl;
 			
-			int count;
+			int otherCardId;
 			int bonus;
 				if (isFull){
 				
@@ -84,9 +84,9 @@ namespace Memory
 					// Start abilities aimed at the other side act on the slot with the same index,
 					// the card directly opposite.
 					if (SConst_Cards.cardsList[id].CAT == SConst_Cards.CardAbilityType.BlockNeighborSkill){
-						count = GetPlayer(!isPlayer).field.cards[cardNum].id;
+						otherCardId = GetPlayer(!isPlayer).field.cards[cardNum].id;
 						
-						if (count >= 0){
+						if (otherCardId >= 0){
 							GetPlayer(!isPlayer).field.cards[cardNum].isShutuping = true;
 						}
 					} else if (SConst_Cards.cardsList[id].CAT == SConst_Cards.CardAbilityType.HealAllWhenStart){
@@ -95,9 +95,9 @@ namespace Memory
 						bonus = SConst_Cards.cardsList[newId].getAttack(newLvl) / 2;	
 						for (int i = 0; i < 4; i++){
 							if (i != cardNum){
-								count = GetPlayer(isPlayer).field.cards[i].id;
+								otherCardId = GetPlayer(isPlayer).field.cards[i].id;
 					
-								if (count >= 0){
+								if (otherCardId >= 0){
 									GetPlayer(isPlayer).field.cards[i].Heal(bonus, true);
 									if (isPlayer) SMem_Quests.IncrementQuest(4, 1);	//HEAL
 								}
@@ -117,18 +117,18 @@ namespace Memory
 					} else if (SConst_Cards.cardsList[id].CAT == SConst_Cards.CardAbilityType.ReturnHeighborWhenStart){
 						
 						// Num and level are read before Reset, because Reset clears them.
-						int ChildNum = GetPlayer(!isPlayer).field.cards[cardNum].num;
-						count = GetPlayer(!isPlayer).field.cards[cardNum].id;
+						int otherCardNum = GetPlayer(!isPlayer).field.cards[cardNum].num;
+						otherCardId = GetPlayer(!isPlayer).field.cards[cardNum].id;
 						bonus = GetPlayer(!isPlayer).field.cards[cardNum].lvl;
 						
-						if (count >= 0){
+						if (otherCardId >= 0){
 							GetPlayer(!isPlayer).field.cards[cardNum].Reset();
 							
-							GetPlayer(!isPlayer).deck.AddAsDeck(ChildNum);
+							GetPlayer(!isPlayer).deck.AddAsDeck(otherCardNum);
 							UIBattle.inst.GetCardAtPos(cardNum, !isPlayer).PlayDestroyAnimation();
 							
 							if (!isPlayer){
-								ActionsParser.ui.deck.InitNewCard(ChildNum);
+								ActionsParser.ui.deck.InitNewCard(otherCardNum);
 							} else {
 								ActionsParser.UpdateTargetCardNum(false);
 							}
@@ -200,21 +200,21 @@ namespace Memory
 				private void SetStatePos(int pos, int val)
 				{
 					int iState = state;
-					int CurrrentStatePos = (iState/pos) % 10;
+					int currentStatePos = (iState/pos) % 10;
 					
 					if (val == 0){
-						if (CurrrentStatePos > 0){
-							iState -= pos * CurrrentStatePos;
+						if (currentStatePos > 0){
+							iState -= pos * currentStatePos;
 							state = iState;
 						}
 					} else {
-						if (CurrrentStatePos < 3){
-							int newStatePos = CurrrentStatePos + val;
+						if (currentStatePos < 3){
+							int newStatePos = currentStatePos + val;
 							if (newStatePos > 3){
 								newStatePos = 3;
 							}
 							
-							iState -= pos * CurrrentStatePos;
+							iState -= pos * currentStatePos;
 							iState += pos * newStatePos;
 						
 							state = iState;
@@ -513,9 +513,9 @@ namespace Memory
 					return false;
 				}
 				
-				int cardNum = deck.cards[deckPos].id;
+				int cardId = deck.cards[deckPos].id;
 				
-				if (CheckManaCost(SConst_Cards.cardsList[cardNum].cost)){
+				if (CheckManaCost(SConst_Cards.cardsList[cardId].cost)){
 					
 				
 					field.cards[fieldPos].SetStats(deck.cards[deckPos].num, true);
@@ -639,16 +639,15 @@ namespace Memory
 			
 			
 			CardStats CS = GetPlayer(isPlayer).field.cards[fieldFrom];	//активированная	
-			CardStats CS2 = null;
 			
-			int numCard = CS.id;
+			int cardId = CS.id;
 			
-			if (numCard < 0){
+			if (cardId < 0){
 				Debug.LogError("В слоте нет карты "+fieldFrom);
 				return false;
 			}
 
-			SConst_Cards.CardSkillType  skillType = SConst_Cards.cardsList[numCard].CST;
+			SConst_Cards.CardSkillType  skillType = SConst_Cards.cardsList[cardId].CST;
 			
 			if (skillType == SConst_Cards.CardSkillType.None){
 				Debug.LogError("Карта не имеет Skill");
@@ -880,13 +879,11 @@ namespace Memory
 				case SConst_Cards.CardSkillType.Mana:
 					GCore_Effects.InitEffect(GCore_Effects.dEffects[GCore_Effects.effectType.Magick], UIBattle.inst.GetCardAtPos(fieldFrom, isPlayer).gameObject, 555);
 					
-					// The side is copied before the delayed call and used for the mana label. The
-					// mana itself is added after 0.25s.
-					bool isP = isPlayer;
+					// The mana label's effect and the mana itself follow after 0.25s.
 					GameCore.listEvents.Add(new GameCore.DelaySystem(0.25f, new EventDelegate(
 						delegate ()
 						{
-							if (isP){
+							if (isPlayer){
 								GCore_Effects.InitEffect(GCore_Effects.dEffects[GCore_Effects.effectType.EffectMana], UIBattle.inst.labelMpPlayer.gameObject, 555);
 							} else {
 								GCore_Effects.InitEffect(GCore_Effects.dEffects[GCore_Effects.effectType.EffectMana], UIBattle.inst.labelMpTarget.gameObject, 555);

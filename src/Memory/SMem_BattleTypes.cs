@@ -54,7 +54,7 @@ public class SMem_BattleTypes : MonoBehaviour{
 			}
 			// Эволюция карт (РВК)
 			else if (mType == 3) {
-				SMem_Player.PrepareReward(rew_gm_l, 200, 150, 250, 2, rew_gm_w, 0, 60);
+				SMem_Player.PrepareReward(20, 200, 150, 250, 2, 40, 0, 60);
 				// Rating scales with story wins against the card list length. With 220 cards,
 				// story 10 gives 10*22000/220 = 1000.
 				GenerateTargetDeck( (int)((float)(story*22000) / (float)SConst_Cards.cardsList.Length) );
@@ -79,10 +79,10 @@ public class SMem_BattleTypes : MonoBehaviour{
 			else {
 				// lastRating is set by GenerateTargetDeck above, so this must run after the reward
 				// block. For example, rating 2000 gives 2000/400 = 5, so br = 125.
-				int raitbr = lastRating / 400;
-				if (raitbr > 100)
-					raitbr = 100;
-				br = 100 + raitbr *5;
+				int ratingSteps = lastRating / 400;
+				if (ratingSteps > 100)
+					ratingSteps = 100;
+				br = 100 + ratingSteps *5;
 			}
 			
 			SMem_Battle.target.ReInit(
@@ -227,7 +227,7 @@ public class SMem_BattleTypes : MonoBehaviour{
 					fast_match_rating += 100;
 				
 				else
-					fast_match_rating +=  rew_ex_w;
+					fast_match_rating +=  50;
 			}
 			else {
 				// A loss while above the stored max costs 250, otherwise 50. The result never goes
@@ -235,7 +235,7 @@ public class SMem_BattleTypes : MonoBehaviour{
 				if (r > fast_match_rating_max)
 					r -= 250;
 				else
-					r -= rew_ex_w;
+					r -= 50;
 				if (r < 0) r = 0;
 				fast_match_rating = r;
 			}
@@ -288,14 +288,14 @@ public class SMem_BattleTypes : MonoBehaviour{
 			// Each slot's level is rating/300 scaled by a random factor in [0.5, 1.5). The
 			// fractional part becomes the chance of one extra level, so 450 gives a mean of about
 			// 1.5.
-			float rating15 = (float)rating / 300;
+			float meanLevel = (float)rating / 300;
 			
 			for (int i = 0; i < 30; i++)  {
-				float buf1 = rating15 * (0.5f + Random.value);
-				int buf2 = (int)buf1;
-				if ( (Random.value - (buf1-buf2)) < 0 ) {
+				float rawLevel = meanLevel * (0.5f + Random.value);
+				int level = (int)rawLevel;
+				if ( (Random.value - (rawLevel-level)) < 0 ) {
 					
-					buf2++;
+					level++;
 				}
 				
 				int rarityBuf =0;
@@ -303,14 +303,14 @@ public class SMem_BattleTypes : MonoBehaviour{
 					// High levels are traded for rarity: each step raises rarity by one and costs
 					// 3 levels, up to three steps. Levels above 13 always trade, and 14 becomes
 					// rarity 1, level 11. The final level is capped at 13.
-					if (buf2 > 13 || (buf2 > 7 && Random.value > 0.75f) || (buf2 > 4 && Random.value > 0.4f) ) {
+					if (level > 13 || (level > 7 && Random.value > 0.75f) || (level > 4 && Random.value > 0.4f) ) {
 						rarityBuf++;
-						buf2-=3;
+						level-=3;
 					}
 					else 
 						break;
 				}
-				if (buf2>13) buf2 = 13;
+				if (level>13) level = 13;
 				
 				// In story mode the first slots use the card with id equal to the story counter. A
 				// card costing more than 4 uses two of the 8 budget units, so fewer copies are
@@ -319,36 +319,36 @@ public class SMem_BattleTypes : MonoBehaviour{
 					firstCount--;
 					if (!dictCounter.ContainsKey(cardFirst))
 						dictCounter[cardFirst] = 2;
-					SetTargetCard(cardFirst, buf2, i);
+					SetTargetCard(cardFirst, level, i);
 					if (SConst_Cards.cardsList[cardFirst].cost > 4) {
 						firstCount--;
 					}
 					continue;
 				}
 				
-				bool isSerch = false;
+				bool isFound = false;
 				
 				// Ten tries to draw a card of this rarity with fewer than 2 copies. If all tries
 				// fail, card 0 fills the slot.
-				for (int j = 0; j < 10 && isSerch == false; j++) {
+				for (int j = 0; j < 10 && isFound == false; j++) {
 					int cardBuf = SConst_Cards.GetRandomRarityId(rarityBuf);
 					if (dictCounter.ContainsKey(cardBuf)) {
 						if (dictCounter[cardBuf] >= 2)
 							continue;
 						else {
 							dictCounter[cardBuf] = 2;
-							isSerch = true;
+							isFound = true;
 						}
 					} else {
 						dictCounter[cardBuf] = 1;
-						isSerch = true;
+						isFound = true;
 					}
-					if (isSerch) {
-						SetTargetCard(cardBuf, buf2, i);
+					if (isFound) {
+						SetTargetCard(cardBuf, level, i);
 					}
 				}
-				if (!isSerch) {
-					SetTargetCard(0, buf2, i);
+				if (!isFound) {
+					SetTargetCard(0, level, i);
 				}
 			}
 			
