@@ -90,9 +90,9 @@ public static class SMem_Quests
 	// New quests, different ids, every 24 h from level 5 (where the mode opens).
 	static void CheckUpdate()
 	{
-		if (SMem_Timer.timerQuests.cooldawn > 0 || SMem_Player.lvl < 5)
+		if (SMem_Timer.timerQuests.cooldawn > 0 || SMem_Player.lvl < Core.Consts.SConst_Main.lvlNeedQuests)
 			return;
-		SMem_Timer.timerQuests.cooldawn = 24 * 3600;
+		SMem_Timer.timerQuests.cooldawn = Core.Consts.SConst_Main.time_quests_restart;
 		int[] ids = new int[slots + 1];
 		for (int i = 1; i <= slots; i++)
 		{

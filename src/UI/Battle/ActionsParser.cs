@@ -413,7 +413,7 @@ namespace UI.Battle {
                 if (SMem_Battle.GetPlayer(isPlayerCard).field.cards[num].isFired) {
                     // Fire deals 20% of the card's base health for its level, using integer
                     // division. For example, health 47 gives 9.
-                    int damage = SConst_Cards.cardsList[SMem_Battle.GetPlayer(isPlayerCard).field.cards[num].id].getHealth(SMem_Battle.GetPlayer(isPlayerCard).field.cards[num].lvl) * 20/100;
+                    int damage = SConst_Cards.cardsList[SMem_Battle.GetPlayer(isPlayerCard).field.cards[num].id].getHealth(SMem_Battle.GetPlayer(isPlayerCard).field.cards[num].lvl) * SConst_Main.fireDamage/100;
                     // Burn damage uses no drag animation and applies to the burning card itself.
                     CardInitDamageD(num, isPlayerCard, damage, 0,attackType.Normal, false, true);
                     GCore_Effects.InitEffect(GCore_Effects.dEffects[GCore_Effects.effectType.Fired], ui.GetCardAtPos(num, isPlayerCard).gameObject, 555);

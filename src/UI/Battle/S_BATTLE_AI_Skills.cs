@@ -441,7 +441,7 @@ namespace UI.Battle
                             continue;
 
                         // Same 20% of max HP.
-                        int damage = Core.Consts.SConst_Cards.cardsList[S_BATTLE_AI.playerField[u]].getHealth(S_BATTLE_AI.playerFieldLvl[u]) * 20 / 100;
+                        int damage = Core.Consts.SConst_Cards.cardsList[S_BATTLE_AI.playerField[u]].getHealth(S_BATTLE_AI.playerFieldLvl[u]) * Core.Consts.SConst_Main.fireDamage / 100;
 
                         bool currentCardFireStat = S_BATTLE_AI.playerFieldFired[u];
 
@@ -469,7 +469,7 @@ namespace UI.Battle
                         if(IsCardWillBeDestroyd(u)) 
                             continue;
                         
-                        int damage = Core.Consts.SConst_Cards.cardsList[S_BATTLE_AI.playerField[u]].getHealth(S_BATTLE_AI.playerFieldLvl[u]) * 20 / 100;
+                        int damage = Core.Consts.SConst_Cards.cardsList[S_BATTLE_AI.playerField[u]].getHealth(S_BATTLE_AI.playerFieldLvl[u]) * Core.Consts.SConst_Main.fireDamage / 100;
 
                         // When the opposing opponent card is ready to act (ActionStat >= 2), its
                         // AP counts toward the kill.
@@ -531,7 +531,7 @@ namespace UI.Battle
                         if(IsCardWillBeDestroyd(u))
                             continue;
 
-                        int damage = Core.Consts.SConst_Cards.cardsList[S_BATTLE_AI.playerField[u]].getHealth(S_BATTLE_AI.playerFieldLvl[u]) * 20 / 100;
+                        int damage = Core.Consts.SConst_Cards.cardsList[S_BATTLE_AI.playerField[u]].getHealth(S_BATTLE_AI.playerFieldLvl[u]) * Core.Consts.SConst_Main.fireDamage / 100;
 
                         if (S_BATTLE_AI.targetField[u] >= 0 && S_BATTLE_AI.targetFieldActionStat[u] >= 2)
                             damage = damage + S_BATTLE_AI.targetFieldAp[u];
